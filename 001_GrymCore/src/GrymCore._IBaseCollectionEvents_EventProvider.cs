@@ -167,7 +167,6 @@ namespace GrymCore
         // Dispose
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 

@@ -438,7 +438,6 @@ namespace GrymCore
         // Dispose
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 

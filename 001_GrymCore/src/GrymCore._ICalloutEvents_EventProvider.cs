@@ -259,7 +259,6 @@ namespace GrymCore
         // Dispose
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
 

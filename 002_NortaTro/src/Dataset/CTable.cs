@@ -377,14 +377,14 @@ namespace Dataset
                         }
                         else rett.Add(det);
                     }
+                }
 
-                    // The caller's list is rewritten with the cached instances only when at least
-                    // one row was already cached.
-                    if (_isAddOrUpdate == true)
-                    {
-                        ret2.Clear();
-                        ret2.AddRange(rett);
-                    }
+                // The caller's list is rewritten with the cached instances only when at least
+                // one row was already cached.
+                if (_isAddOrUpdate == true)
+                {
+                    ret2.Clear();
+                    ret2.AddRange(rett);
                 }
             }
         }

@@ -22,7 +22,24 @@ namespace Dataset
 			Nullable = 64,
 			SectionKey = 128,
 			ChangesLog = 256,
-			All = 0xFFFF
+			UniqValue = 0x200,
+			Main = 0x400,
+			NotUpdatable = 0x800,
+			Updatable = 0x1000,
+			Index = 0x2000,
+			ParentIndex = 0x4000,
+			MapID = 0x8000,
+			SelfTable = 0x10000,
+			IgnoreInJoinXref = 0x20000,
+			Setup = 0x40000,
+			Compound = 0x80000,
+			NotNull = 0x100000,
+			Free = 0x200000,
+			Lookup = 0x400000,
+			PrimaryKey = InPrimaryKey,
+			InIndex = Index,
+			Updatetable = Updatable,
+			All = 0xFFFFFFFF
 		}
 		
 		public string Name;
