@@ -86,19 +86,19 @@ namespace GrymPluginsLantania
         CCarsLayerCursor tlc;
 
         /// <summary>
-        /// Drawn only for virtual fleet and single mobile object device types.
+        /// Drawn on the map window and the overview; left out when printing.
         /// </summary>
-        public bool CheckVisible(int nScale, DeviceType nType)
+        public bool CheckVisible(int nScale, GrymCore.DeviceType nType)
         {
             switch (nType)
             {
-                case DeviceType.DeviceTypeVirtualFleet:
+                case GrymCore.DeviceType.DeviceTypeWindow:
                     return true;
 
-                case DeviceType.DeviceTypeMobileObject:
+                case GrymCore.DeviceType.DeviceTypeOverview:
                     return true;
 
-                case DeviceType.DeviceTypeMobileObjectComplex:
+                case GrymCore.DeviceType.DeviceTypePrinter:
                     return false;
 
                 default:
@@ -117,7 +117,7 @@ namespace GrymPluginsLantania
             }
         }
 
-        public bool CheckLabelVisible(int lScale, DeviceType devType)
+        public bool CheckLabelVisible(int lScale, GrymCore.DeviceType devType)
         {
             return true;
         }

@@ -78,12 +78,12 @@ namespace GrymPluginsLantania
             get 
             {
                 ILineSymbol pLineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(
-                    SimpleLineStyle.SlsSolid,
+                    SimpleLineStyle.SimpleLineStyleSolid,
                     1,
                     (uint)Color.Red.ToArgb());
 
                 IFillSymbol pFillSmbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleFillSymbol(
-                    SimpleFillStyle.SfsSolid,
+                    SimpleFillStyle.SimpleFillStyleSolid,
                     (uint)Color.Red.ToArgb(),
                     (uint)Color.Red.ToArgb(),
                     pLineSymbol);
@@ -107,7 +107,7 @@ namespace GrymPluginsLantania
             get 
             {
                 ILineSymbol pLineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(
-                    SimpleLineStyle.SlsSolid,
+                    SimpleLineStyle.SimpleLineStyleSolid,
                     1,
                     (uint)Color.Red.ToArgb());
                 return pLineSymbol;
@@ -147,7 +147,7 @@ namespace GrymPluginsLantania
             UserDevice2 ud = (UserDevice2)_currentCar;
             IMapPoint mp = ud.grymLastPoint;
 
-            pShape.AddComponent(ComponentDimension.SdFeatureClass, null);
+            pShape.AddComponent(ComponentDimension.ComponentDimensionPoint, null);
             pShape.AddPoint(mp.X, mp.Y);            
 
             return true;

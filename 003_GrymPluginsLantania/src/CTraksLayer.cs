@@ -93,13 +93,13 @@ namespace GrymPluginsLantania
         /// <summary>
         /// Shown on screen and monitor only; the layer is left out when printing.
         /// </summary>
-        public bool CheckVisible(int nScale, DeviceType nType)
+        public bool CheckVisible(int nScale, GrymCore.DeviceType nType)
         {
             switch (nType)
             {
-                case DeviceType.deviceMonitor: return true;
-                case DeviceType.deviceScreen: return true;
-                case DeviceType.devicePrinter: return false;
+                case GrymCore.DeviceType.DeviceTypeWindow: return true;
+                case GrymCore.DeviceType.DeviceTypeOverview: return true;
+                case GrymCore.DeviceType.DeviceTypePrinter: return false;
                 default:
                     return false;
             }
@@ -126,7 +126,7 @@ namespace GrymPluginsLantania
         /// <param name="lScale"></param>
         /// <param name="devType"></param>
         /// <returns></returns>
-        public bool CheckLabelVisible(int lScale, DeviceType devType)
+        public bool CheckLabelVisible(int lScale, GrymCore.DeviceType devType)
         {          
             return true;
         }

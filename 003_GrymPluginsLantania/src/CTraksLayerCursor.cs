@@ -128,7 +128,7 @@ namespace GrymPluginsLantania
 
                 pShape.SetOID(_currentCar.DeviceId);
 
-                pShape.AddComponent(ComponentDimension.ComponentDimension2D, default(object));
+                pShape.AddComponent(ComponentDimension.ComponentDimensionLine, default(object));
                 IMapPoint currentPoint;
                 var traks = ((UserDevice2)_currentCar).traks;
                // A device with no track still yields a shape, with its OID set and no points

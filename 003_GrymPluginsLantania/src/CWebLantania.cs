@@ -69,6 +69,7 @@ namespace GrymPluginsLantania
 
             using (var br = doWebResponse(bw))
             {
+                if (br == null) return null;
                 var result = User.NewInstance();
                 result._read(br);
                 return result;

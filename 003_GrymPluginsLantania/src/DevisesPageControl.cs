@@ -31,7 +31,7 @@ namespace GrymPluginsLantania
         User CurrentUser;
 
         /// <summary>
-        /// Checked vehicle nodes in the order they were checked. When the limit is exceeded, the
+        /// Checked vehicle nodes in the order they were checked. When the limit is reached, the
         /// oldest entry (index 0) is unchecked first.
         /// </summary>
         List<TreeNode> cheecked_nodes;
@@ -209,7 +209,7 @@ namespace GrymPluginsLantania
             LantaniaPlugin.pHeadHandler.pBaseView.Frame.Map.Layers.AddLayer(CarsLayer = new
                  CCarsLayer(CurrentUser.UserDevices));
             
-            IMapGraphics pdd = LantaniaPlugin.pHeadHandler.pMap;
+            IMapGraphics pdd = (IMapGraphics)LantaniaPlugin.pHeadHandler.pMap;
             // Разместить трекер на карте
             timer1.Start();
             carTree.Enabled = true;
@@ -249,10 +249,10 @@ namespace GrymPluginsLantania
                     t.Tag = ud;
                     if (ud.Visible)
                     {
-                        // The check is "<=", so up to MaxVisibleCars + 1 stored-visible vehicles
-                        // stay checked. With a limit of 3, four are kept and the rest are stored
-                        // as hidden.
-                        if (cheecked_nodes.Count <= MaxVisibleCars)
+                        // The check is "<", so at most MaxVisibleCars stored-visible vehicles stay
+                        // checked. With a limit of 3, three are kept and the rest are stored as
+                        // hidden.
+                        if (cheecked_nodes.Count < MaxVisibleCars)
                         {
                             cheecked_nodes.Add(t);
                             
@@ -283,7 +283,7 @@ namespace GrymPluginsLantania
                     t.Tag = ud;
                     if (ud.Visible)
                     {
-                        if (cheecked_nodes.Count <= MaxVisibleCars)
+                        if (cheecked_nodes.Count < MaxVisibleCars)
                         {
                             cheecked_nodes.Add(t);
 
@@ -309,9 +309,9 @@ namespace GrymPluginsLantania
             {
                 UserDevice ud = (UserDevice)t.Tag;
                 // At this point ud.Visible still holds the old state, so !ud.Visible means the
-                // node is being checked. If the list is already over the limit, the oldest checked
+                // node is being checked. If the list is already at the limit, the oldest checked
                 // vehicle is unchecked first.
-                if (!ud.Visible && cheecked_nodes.Count > Properties.Settings.Default.MaxVisibleCars)
+                if (!ud.Visible && cheecked_nodes.Count >= Properties.Settings.Default.MaxVisibleCars)
                 {
                     // Убрать одну машину
                     TreeNode noufoc = cheecked_nodes[0];

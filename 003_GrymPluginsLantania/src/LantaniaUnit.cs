@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using GrymCore;
 using System.Runtime.InteropServices;
-using Evdania.myDrawApi;
 
 
 

@@ -234,7 +234,7 @@ namespace GrymPluginsLantania
                     String sColor = base.TrackTransparency + base.TrackColor.Substring(4, 2) + base.TrackColor.Substring(2, 2) + base.TrackColor.Substring(0, 2);
                     uint iColor = Convert.ToUInt32(sColor, 16);
                     _grymLineSymbol =
-                        LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(SimpleLineStyle.simpleLSSolid, base.TrackThickness, iColor);
+                        LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(SimpleLineStyle.SimpleLineStyleSolid, base.TrackThickness, iColor);
                 }
                 return _grymLineSymbol;
             }

@@ -201,7 +201,7 @@ namespace GrymPluginsLantania
                     IMapPoint pt = pbeanHandler.pFactory.CreateMapPoint(((geopoint)gz.Points[i]).lon, ((geopoint)gz.Points[i]).lat);
                     IMapPoint mpt = pbeanHandler.pMapCoordinateTransformationGeo.GeoToLocal(pt);
 
-                    IDevPoint dpt = pbeanHandler.pMap.MapToDevice(mpt);
+                    IDevPoint dpt = ((IMapDevice)pbeanHandler.pMap).MapToDevice(mpt);
                     // Euclidean distance in device pixels, e.g. offsets 3 and 4 give 5.
                     double len = Math.Sqrt((dpt.X - x) * (dpt.X - x) + (dpt.Y - y) * (dpt.Y - y));
                     if (len < m_Distance)
@@ -238,7 +238,7 @@ namespace GrymPluginsLantania
 
                 // The reverse of the drawing chain: device pixel → map → geo.
                 IDevPoint dpt = pbeanHandler.pFactory.CreateDevPoint(x, y);
-                IMapPoint mpt = pbeanHandler.pMap.DeviceToMap(dpt);
+                IMapPoint mpt = ((IMapDevice)pbeanHandler.pMap).DeviceToMap(dpt);
                 IMapPoint pt = pbeanHandler.pMapCoordinateTransformationGeo.LocalToGeo(mpt);
 
                 while (Marshal.ReleaseComObject(dpt) > 0) { };

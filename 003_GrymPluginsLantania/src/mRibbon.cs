@@ -26,8 +26,8 @@ namespace GrymPluginsLantania
 
             // Two groups: "Связь" for the connect/disconnect buttons and "Информация" for the info
             // panel.
-            IControlSet cs_connect = (IControlSet)ribbonTab.CreateGroup(RibbonGroupType.Standard, "Monitoring.Tab1.Group1", "1:1", "Связь");
-            IControlSet cs_info = (IControlSet)ribbonTab.CreateGroup(RibbonGroupType.Standard, "Monitoring.Tab1.Group2", "2:1", "Информация");
+            IControlSet cs_connect = (IControlSet)ribbonTab.CreateGroup(RibbonGroupType.RibbonGroupTypeSimple, "Monitoring.Tab1.Group1", "1:1", "Связь");
+            IControlSet cs_info = (IControlSet)ribbonTab.CreateGroup(RibbonGroupType.RibbonGroupTypeSimple, "Monitoring.Tab1.Group2", "2:1", "Информация");
 
             this.m_axwrapper = new axWrapper();
 
