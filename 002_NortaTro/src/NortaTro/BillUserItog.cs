@@ -239,8 +239,8 @@ namespace NortaTro
 				if (sum > 0) //приход
 				{
 					decimal sum_kt = sum;
-					// Only write-offs with no PaymentId are candidates, taken oldest date first.
-					SortList<BillUserWriteOff> write_off_list = dbGPS.BillUserWriteOff.GetObjectListByExpr(wo => wo.PaymentId == null, "Date"); //упорядоченный список по дате
+					// Only unmatched write-offs (PaymentId 0) are candidates, taken oldest date first.
+					SortList<BillUserWriteOff> write_off_list = dbGPS.BillUserWriteOff.GetObjectListByExpr(wo => wo.PaymentId == 0, "Date"); //упорядоченный список по дате
 					write_off_list = write_off_list.Where(wo => wo.UserId == payment.UserId);
 					if (write_off_list != null && write_off_list.Count > 0)
 					{
@@ -274,8 +274,8 @@ namespace NortaTro
 						{
 							if (sum_dt >= wo.Sum)
 							{
-								// Released write-offs get PaymentId 0, not null. The positive
-								// branch searches for null.
+								// Released write-offs get PaymentId 0, so a later payment can
+								// match them again.
 								wo.PaymentId = 0;
 								wo.Save2();
 								sum_dt -= wo.Sum;
@@ -436,8 +436,8 @@ namespace NortaTro
 			}
 			if (month2 != null) //верхняя граница
 			{
-				payments_list = payments_list.Where(p => p.Date <= month2);
-				write_off_list = write_off_list.Where(w => w.Date <= month2);
+				payments_list = payments_list.Where(p => DateMonth(p.Date) <= month2);
+				write_off_list = write_off_list.Where(w => DateMonth(w.Date) <= month2);
 			}
 			// The month loop below reads both lists with forward cursors, so they must be in date
 			// order.

@@ -5,8 +5,8 @@ namespace NortaTro
     #region CTableWaybill - путевые листы
 
     /// <summary>
-    /// Table description for waybills. Date is the only field flagged InPrimaryKey. DeviceId and
-    /// UserId are flagged as foreign keys but not as part of the key.
+    /// Table description for waybills. A waybill is keyed by its date, device and user, so
+    /// saving or caching one touches only that device's waybill of the day.
     /// </summary>
     public class CTableWaybill : CTable<Waybill, CDatabaseLantania>
     {
@@ -19,8 +19,8 @@ namespace NortaTro
         /// the storage layer treats the column.
         /// </summary>
         public FieldDescription Date = new FieldDescription(typeof(Waybill), "Date", "DateTime", 0, FieldDescription.fieldProp.InPrimaryKey);
-        public FieldDescription DeviceId = new FieldDescription(typeof(Waybill), "DeviceId", "int", 0, FieldDescription.fieldProp.Empty | FieldDescription.fieldProp.ForeignKey);
-        public FieldDescription UserId = new FieldDescription(typeof(Waybill), "UserId", "int", 0, FieldDescription.fieldProp.Empty | FieldDescription.fieldProp.ForeignKey);
+        public FieldDescription DeviceId = new FieldDescription(typeof(Waybill), "DeviceId", "int", 0, FieldDescription.fieldProp.InPrimaryKey | FieldDescription.fieldProp.ForeignKey);
+        public FieldDescription UserId = new FieldDescription(typeof(Waybill), "UserId", "int", 0, FieldDescription.fieldProp.InPrimaryKey | FieldDescription.fieldProp.ForeignKey);
         /// <summary>
         /// Size 2048 is the declared string length. Longer values will not fit the column.
         /// </summary>

@@ -62,14 +62,10 @@ namespace NortaTro {
                 SetProperty(ref _typeId, value);
             }
         }
-        /// <summary>
-        /// TypeId is resolved against the DMessage table itself, so the message type is another
-        /// DMessage row.
-        /// </summary>
         [XmlIgnore]
-        public DMessage Type {
+        public DMessageType Type {
             get {
-                return ((CDatabaseLantania)_table.parentDataBase).DMessage.GetById(_typeId);
+                return ((CDatabaseLantania)_table.parentDataBase).DMessageType.GetById(_typeId);
             }
             set {
                 TypeId = value == null ? 0 : value.id;

@@ -142,9 +142,8 @@ namespace NortaTro {
         {
             get
             {
-                // Loaded once from RnicStatus; a missing row gives an empty string. The setter
-                // does not set _rnicId_HasValue, so assigning before any read gets overwritten by
-                // the first read.
+                // Loaded once from RnicStatus; a missing row gives an empty string. A value assigned
+                // before any read is kept.
                 if (!_rnicId_HasValue)
                 {
                     if (this.RnicStatus != null)
@@ -162,6 +161,7 @@ namespace NortaTro {
             set
             {
                 _rnicId = value;
+                _rnicId_HasValue = true;
             }
         }
 
@@ -388,8 +388,8 @@ namespace NortaTro {
                     this.RnicStatus.RtrStatus = 0;
                 }
 
-                // If RnicId was never read, the id saved here is empty, even when an existing row
-                // held one.
+                // If RnicId was never read or set, the id saved here is empty, even when an
+                // existing row held one.
                 if (_rnicId_HasValue)
                 {
                     this.RnicStatus.RnicId = _rnicId;

@@ -433,7 +433,7 @@ namespace NortaTro
             get
             {
                 if (Device != null)
-                    return Device.DataReg;
+                    return Device.DataRegNull;
                 else
                     return null;
             }
@@ -615,18 +615,16 @@ namespace NortaTro
         public Waybill GetWaybill(DateTime date, bool create)
         {
             // Finds the waybill for the calendar day of date, comparing by date only. If there is
-            // none, it adds one to the cached list. The create flag is never read, so a new
-            // waybill is added every time none matches.
+            // none and create is set, it adds one to the cached list; otherwise it returns null.
             if (Waybills != null)
             {
                 // Drops the time part so that two times on the same day, such as 08:00 and 17:30,
                 // find the same waybill.
                 DateTime dt = date.Date;
                 Waybill waybill = Waybills.Find(w => { return w.Date == dt; });
-                if (waybill == null)
+                if (waybill == null && create)
                 {
-                    // The new waybill goes into the cached list; whether it is saved depends on
-                    // AddNew.
+                    // The new waybill goes into the cached list unsaved; the caller saves it.
                     waybill = Waybills.AddNew();
                     waybill.UserId = UserId;
                     waybill.DeviceId = DeviceId;

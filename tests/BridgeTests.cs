@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Dataset;
+using GrymPluginsLantania;
+using NortaTro;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the bridge stand-in in this process; CWebLantania's requests reach it through the proxy setting, as the
+    /// plug-in's do through http_proxy.
+    /// </summary>
+    public class BridgeFixture
+    {
+        const int Port = 8089;
+
+        public BridgeFixture()
+        {
+            MethodInfo main = Assembly.Load("Bridge").EntryPoint;
+            new Thread(() => main.Invoke(null, new object[] { new[] { Port.ToString() } })) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+            for (int i = 0; i < 50 && !Listening(); i++) Thread.Sleep(100);
+        }
+
+        static bool Listening()
+        {
+            try
+            {
+                new TcpClient("127.0.0.1", Port).Close();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+    }
+
+    public class BridgeTests : IClassFixture<BridgeFixture>
+    {
+        [Fact]
+        public void LogonReturnsTheUserWithItsDevices()
+        {
+            User user = new CWebLantania().OpenConnection("demo", "demo");
+            Assert.Equal(1, user.id);
+            Assert.Equal(new[] { 1, 2, 3 }, user.Devices.Select(d => d.id).OrderBy(id => id));
+            Assert.Equal(new[] { 1, 2, 3 }, user.UserDevices.Select(ud => ud.DeviceId).OrderBy(id => id));
+            Assert.Equal(new[] { 1, 2 }, user.GroupDevices.Select(g => g.id).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void LogonWithWrongPasswordReturnsNull()
+        {
+            Assert.Null(new CWebLantania().OpenConnection("demo", "wrong"));
+        }
+
+        [Fact]
+        public void ReadsTraksWithTheFilterOfUpdateTraks()
+        {
+            CWebLantania web = new CWebLantania();
+            var dev = new { id = 1 };
+            var dt = new { DateEnd = DateTime.UtcNow.AddDays(-1) };
+            SortList<Trak> traks = web.Trak.GetObjectListByExpr(obj => obj.DeviceId == dev.id && obj.Dat1 > dt.DateEnd,
+                "Dat1 desc", "index(DevDat1),nolock", 0);
+            Assert.Equal(6, traks.Count);
+            Assert.All(traks, t => Assert.Equal(1, t.DeviceId));
+            Assert.True(traks[0].Dat1 > traks[5].Dat1);
+        }
+
+        [Fact]
+        public void Save2ChangesTheRow()
+        {
+            UserDevice ud = new CWebLantania().OpenConnection("demo", "demo").UserDevices.Find(x => x.DeviceId == 3);
+            string nick = ud.Nick;
+            ud.Nick = "Курьер+/=";
+            ud.Save2();
+            try
+            {
+                Assert.Equal("Курьер+/=", new CWebLantania().OpenConnection("demo", "demo").UserDevices.Find(x => x.DeviceId == 3).Nick);
+            }
+            finally
+            {
+                ud.Nick = nick;
+                ud.Save2();
+            }
+        }
+
+        [Fact]
+        public void GetCountCountsTheRows()
+        {
+            CWebLantania web = new CWebLantania();
+            Assert.Equal(3, web.GetCount(web.UserDevice, "UserId=1"));
+        }
+    }
+}
