@@ -15,8 +15,12 @@ namespace GrymCore
         IDevPoint CreateDevPoint([In] int nX, [In] int nY);
         [return: MarshalAs(UnmanagedType.Interface)]
         IMapPoint CreateMapPoint([In] double nX, [In] double nY);
+        /// <summary>
+        /// The bytes travel as a VARIANT holding the array: Mono's COM marshalling, which the
+        /// host stand-in goes through, cannot pass a bare Array, and a SAFEARRAY only one way.
+        /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
-        IRaster CreateRasterFromMemory([In] Array saVal);
+        IRaster CreateRasterFromMemory([In, MarshalAs(UnmanagedType.Struct)] Array saVal);
         [return: MarshalAs(UnmanagedType.Interface)]
         ISimpleLineSymbol CreateSimpleLineSymbol([In] SimpleLineStyle nStyle, [In] double nWidth, [In, ComAliasName("stdole.OLE_COLOR")] uint clrLine);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -80,12 +80,12 @@ namespace GrymPluginsLantania
                 ILineSymbol pLineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(
                     SimpleLineStyle.SimpleLineStyleSolid,
                     1,
-                    (uint)Color.Red.ToArgb());
+                    (uint)ColorTranslator.ToOle(Color.Red));
 
                 IFillSymbol pFillSmbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleFillSymbol(
                     SimpleFillStyle.SimpleFillStyleSolid,
-                    (uint)Color.Red.ToArgb(),
-                    (uint)Color.Red.ToArgb(),
+                    (uint)ColorTranslator.ToOle(Color.Red),
+                    (uint)ColorTranslator.ToOle(Color.Red),
                     pLineSymbol);
 
                 return pFillSmbol;
@@ -109,7 +109,7 @@ namespace GrymPluginsLantania
                 ILineSymbol pLineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(
                     SimpleLineStyle.SimpleLineStyleSolid,
                     1,
-                    (uint)Color.Red.ToArgb());
+                    (uint)ColorTranslator.ToOle(Color.Red));
                 return pLineSymbol;
             } // get
         } // public ILineSymbol LineSymbol
@@ -249,14 +249,12 @@ namespace GrymPluginsLantania
                 sb.Append(UpdatedCarCur.ToShortTimeString());
                 sb.AppendLine("<br/>");
 
-                // TimeSpan text is "d.hh:mm:ss.fffffff", so splitting on dots gives the day part
-                // only when there are three pieces; 1 day 2 h 3 m 4.5 s gives "1", "02:03:04",
-                // "5000000".
-                string[] st = (now - UpdatedCarCur).ToString().Split('.'); ;
-                string day = (st.Length >= 3) ? st[0] : "";
-                // The hh:mm:ss piece is the second from the end; with no dots at all the fallback
-                // is zero. A negative age starts with a minus sign.
-                string[] st2 = ((st.Length >= 2) ? st[st.Length - 2] : "00:00:00").Split(':');
+                // The age is written as "d.hh:mm:ss" (whole seconds, no sign), so splitting on the
+                // dot always gives the day count and then the time; 1 day 2 h 3 m 4.5 s gives "1",
+                // "02:03:04".
+                string[] st = (now - UpdatedCarCur).ToString(@"d\.hh\:mm\:ss").Split('.');
+                string day = (st[0] != "0") ? st[0] : "";
+                string[] st2 = st[1].Split(':');
 
                 sb.Append("<span>Актуальность: </span>");
                 sb.Append((day == "") ? "" : day + " дней ");

@@ -67,8 +67,8 @@ namespace GrymPluginsLantania
         {
             get
             {
-                ILineSymbol lineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(SimpleLineStyle.SimpleLineStyleSolid, 1.0, (uint)Color.Red.ToArgb());
-                IFillSymbol fillSymbol1 = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleFillSymbol(SimpleFillStyle.SimpleFillStyleNull, (uint)Color.Red.ToArgb(), (uint)Color.Red.ToArgb(), lineSymbol);
+                ILineSymbol lineSymbol = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleLineSymbol(SimpleLineStyle.SimpleLineStyleSolid, 1.0, (uint)System.Drawing.ColorTranslator.ToOle(Color.Red));
+                IFillSymbol fillSymbol1 = LantaniaPlugin.pHeadHandler.pFactory.CreateSimpleFillSymbol(SimpleFillStyle.SimpleFillStyleNull, (uint)System.Drawing.ColorTranslator.ToOle(Color.Red), (uint)System.Drawing.ColorTranslator.ToOle(Color.Red), lineSymbol);
                 
                 return fillSymbol1;
             }
@@ -221,16 +221,12 @@ namespace GrymPluginsLantania
                     sb.Append(time.ToShortTimeString());
                     sb.AppendLine("<br/>");
 
-                    // TimeSpan.ToString gives "d.hh:mm:ss.fffffff". Splitting on '.' gives three
-                    // parts when there are days and no more than two otherwise; the second-last
-                    // part is then hh:mm:ss. Example: "2.03:04:05.1234567" shows "2 дней
-                    // 03ч.04м.05с.".
-                    var ss = (curTime - time).ToString().Split('.');
-                    var days = ss.Length >= 3 ? ss[0]:"";
-                    // With a whole-second span such as "00:05:00" there is one part, so the
-                    // hh:mm:ss part is taken as zero.
-                    var str2 = ss.Length>=2? ss[ss.Length - 2]:"00:00:00";
-                    var hms = str2.Split(':');
+                    // The age is written as "d.hh:mm:ss" (whole seconds, no sign), so splitting on
+                    // '.' always gives the day count and then hh:mm:ss. Example: 2 days 3 h 4 m
+                    // 5.1 s shows "2 дней 03ч.04м.05с.".
+                    var ss = (curTime - time).ToString(@"d\.hh\:mm\:ss").Split('.');
+                    var days = ss[0] != "0" ? ss[0]:"";
+                    var hms = ss[1].Split(':');
                     sb.Append("<span>Актуальность: </span>");
                     sb.Append(days=="" ? "" : days+" дней ");
                     if(hms[0]!="00")

@@ -30,7 +30,9 @@ namespace GrymPluginsLantania
             {
                 webresponse = (HttpWebResponse)webrequest.GetResponse();
             }
-            catch (Exception)
+            // Only a reply with an error status means "no data"; when the server can't be reached
+            // the exception goes up, so that Connect reports the lost connection.
+            catch (WebException e) when (e.Response != null)
             {
                 return null;
             }

@@ -124,9 +124,10 @@ namespace GrymPluginsLantania
         private void button1_Click(object sender, EventArgs e)
         { 
             // The running timer serves as the "connected" flag, so the same button toggles between
-            // connecting and disconnecting.
-            if (timer1.Enabled){ DisConnect(); return;}
-            Connect();
+            // connecting and disconnecting. It goes through the ribbon's commands, so that their
+            // buttons follow.
+            if (timer1.Enabled){ LantaniaPlugin.pHeadHandler.ribbon.m_buttondisconnect.OnCommand(); return;}
+            LantaniaPlugin.pHeadHandler.ribbon.m_buttonconnect.OnCommand();
         }
 
         public bool Connect()

@@ -510,13 +510,14 @@ namespace GrymPluginsLantania
             wdb = null;
         }
         /// <summary>
-        /// The device page is terminated first, then each host interface wrapper is released fully.
-        /// The map-derived objects go before the map, frame, factory, view and root that they came
-        /// from.
+        /// The device page is terminated first and the ribbon's buttons release their icons, then
+        /// each host interface wrapper is released fully. The map-derived objects go before the
+        /// map, frame, factory, view and root that they came from.
         /// </summary>
         public void Terminate()
         {
             (DevisesPage as DevisesPageControl).Terminate();
+            ribbon.Terminate();
             // Только те, что не Grym-объекты.
             do { } while (Marshal.ReleaseComObject(pLayers) > 0);
             do { } while (Marshal.ReleaseComObject(pMenu) > 0);

@@ -51,7 +51,9 @@ namespace GrymPluginsLantania
         {
             get 
             {
-                if (_grymMin == null)
+                // Null until the first point sets the bounds (maxLng is zero before), so the tracks
+                // layer skips the vehicle instead of keeping a corner made at 0,0.
+                if (_grymMin == null && maxLng != 0)
                 {
                     IMapPoint mpGeo = LantaniaPlugin.pHeadHandler.pFactory.CreateMapPoint((double)minLng,(double)minLat);
                     _grymMin = LantaniaPlugin.pHeadHandler.pMapCoordinateTransformationGeo.GeoToLocal(mpGeo);
@@ -64,7 +66,7 @@ namespace GrymPluginsLantania
         {
             get
             {
-                if (_grymMax == null)
+                if (_grymMax == null && maxLng != 0)
                 {
                     IMapPoint mpGeo = LantaniaPlugin.pHeadHandler.pFactory.CreateMapPoint((double)maxLng, (double)maxLat);
                     _grymMax = LantaniaPlugin.pHeadHandler.pMapCoordinateTransformationGeo.GeoToLocal(mpGeo);
@@ -318,12 +320,12 @@ namespace GrymPluginsLantania
                 {
                     DateTime current = DateTime.Now;
                     DateTime last = TimeZoneInfo.ConvertTimeFromUtc(_traks[0].Dat1, TimeZoneInfo.Local);
-                    // TimeSpan.ToString gives "[d.]hh:mm:ss[.fffffff]", so splitting on '.' yields
-                    // e.g. "1.02:03:04.5000000" -> ["1","02:03:04","5000000"]: three parts mean a
-                    // day count comes first, and the time part is always the second from the end.
-                    String[] days_time = (current - last).ToString().Split('.');
-                    String buff_day = (days_time.Length >= 3)? days_time[0] : "" ;
-                    String[] bt = ((days_time.Length >= 2) ? days_time[days_time.Length - 2] : "00:00:00").Split(':');
+                    // The age is written as "d.hh:mm:ss" (whole seconds, no sign), so splitting on
+                    // '.' always yields the day count and the time, e.g. 1 day 2 h 3 m 4.5 s ->
+                    // ["1","02:03:04"].
+                    String[] days_time = (current - last).ToString(@"d\.hh\:mm\:ss").Split('.');
+                    String buff_day = (days_time[0] != "0")? days_time[0] : "" ;
+                    String[] bt = days_time[1].Split(':');
                     buff += ((buff_day == "")? "": (buff_day + " дней "));
                     if (bt[0] != "00")
                         buff += bt[0] + "ч.";
