@@ -17,13 +17,20 @@ namespace Tests
     /// </summary>
     public class BridgeFixture
     {
-        const int Port = 8089;
+        public const int Port = 8089;
+        static bool started;
 
+        /// <summary>
+        /// The bridge is started once for the whole test run; every class that uses the fixture
+        /// shares it.
+        /// </summary>
         public BridgeFixture()
         {
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+            if (started) return;
+            started = true;
             MethodInfo main = Assembly.Load("Bridge").EntryPoint;
             new Thread(() => main.Invoke(null, new object[] { new[] { Port.ToString() } })) { IsBackground = true }.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
             for (int i = 0; i < 50 && !Listening(); i++) Thread.Sleep(100);
         }
 

@@ -21,46 +21,18 @@ using Timer = System.Windows.Forms.Timer;
 namespace Tests
 {
     /// <summary>
-    /// Runs the bridge stand-in in this process on its own port, for the map host tests.
-    /// </summary>
-    public class HostBridgeFixture
-    {
-        public const int Port = 8090;
-
-        public HostBridgeFixture()
-        {
-            MethodInfo main = Assembly.Load("Bridge").EntryPoint;
-            new Thread(() => main.Invoke(null, new object[] { new[] { Port.ToString() } })) { IsBackground = true }.Start();
-            for (int i = 0; i < 50 && !Listening(Port); i++) Thread.Sleep(100);
-        }
-
-        public static bool Listening(int port)
-        {
-            try
-            {
-                new TcpClient("127.0.0.1", port).Close();
-                return true;
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
-        }
-    }
-
-    /// <summary>
     /// The plug-in's jobs as a user starts them in the map host stand-in (GrymHost, opened by its
     /// start Program.CreateHost), against the bridge and database stand-ins and the seed data. Modal
     /// dialogs are answered from a timer, as a user would answer them.
     /// </summary>
-    public class HostTests : IClassFixture<HostBridgeFixture>, IDisposable
+    public class HostTests : IClassFixture<BridgeFixture>, IDisposable
     {
         private readonly HostForm host;
         private readonly CDatabaseLantania db = new CDatabaseLantania();
 
         public HostTests()
         {
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + HostBridgeFixture.Port);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + BridgeFixture.Port);
             SetSetting("login", "demo");
             SetSetting("password", "demo");
             SetSetting("MaxVisibleCars", 5);
