@@ -61,14 +61,16 @@ namespace Tests
             BillUserItog.UpdateSum(db, u.id, new DateTime(2020, 3, 10), 1000, 0, 0);
             BillUserItog.UpdateSum(db, WriteOff(w, u, oneoff, new DateTime(2020, 3, 12), 200));
             BillUserItog.UpdateSum(db, WriteOff(w, u, season, new DateTime(2020, 4, 1), 400));
+            BillUserItog.UpdateSum(db, WriteOff(w, u, season, new DateTime(2020, 5, 1), 350));
             // A first month gets no plan; a later one opens with the previous closing balance.
-            Assert.Equal(new[] { "2020-03 0 1000 200 0 800 0", "2020-04 800 0 0 400 400 400" }, Ledger(u));
+            Assert.Equal(new[] { "2020-03 0 1000 200 0 800 0", "2020-04 800 0 0 400 400 400", "2020-05 400 0 0 350 50 400" }, Ledger(u));
 
+            // Each later month opens with the closing balance of the month just before it.
             BillUserItog.UpdateSum(db, u.id, new DateTime(2020, 3, 20), 100, 0, 0);
-            Assert.Equal(new[] { "2020-03 0 1100 200 0 900 0", "2020-04 900 0 0 400 500 400" }, Ledger(u));
+            Assert.Equal(new[] { "2020-03 0 1100 200 0 900 0", "2020-04 900 0 0 400 500 400", "2020-05 500 0 0 350 150 400" }, Ledger(u));
 
             BillUserItog.UpdateSumPlan(db, db.BillUserContract.GetObjectByExpr(c => c.UserId == u.id));
-            Assert.Equal(new[] { "2020-03 0 1100 200 0 900 300", "2020-04 900 0 0 400 500 400" }, Ledger(u));
+            Assert.Equal(new[] { "2020-03 0 1100 200 0 900 300", "2020-04 900 0 0 400 500 400", "2020-05 500 0 0 350 150 400" }, Ledger(u));
         }
 
         [Fact]
@@ -148,7 +150,8 @@ namespace Tests
             CDatabaseLantania db = new CDatabaseLantania();
             BillProfit profit = db.BillProfit.GetById(p.id);
             Assert.Equal(0m, profit.GetRateByDate(new DateTime(2019, 12, 31)));
-            Assert.Equal(100m, profit.GetRateByDate(new DateTime(2020, 6, 30)));
+            // A period's last day counts whole.
+            Assert.Equal(100m, profit.GetRateByDate(new DateTime(2020, 6, 30, 15, 0, 0)));
             Assert.Equal(150m, profit.GetRateByDate(new DateTime(2020, 8, 1)));
             // Where periods overlap, the one that started last applies.
             Assert.Equal(200m, profit.GetRateByDate(new DateTime(2020, 10, 1)));
@@ -157,8 +160,8 @@ namespace Tests
             BillUserContract contract = db.BillUserContract.GetById(c.id);
             Assert.Equal(100m, contract.GetRateByDate(new DateTime(2020, 3, 1)));
             Assert.Equal(999m, contract.Rate);
-            // A device profile prices any date at its agreed rate, else at today's tariff rate.
-            Assert.Equal(200m, db.BillUserProfit.GetById(plain.id).GetRateByDate(new DateTime(2020, 3, 1)));
+            // A device profile prices a date at its agreed rate, else at its tariff's rate on that date.
+            Assert.Equal(100m, db.BillUserProfit.GetById(plain.id).GetRateByDate(new DateTime(2020, 3, 1)));
             Assert.Equal(999m, db.BillUserProfit.GetById(fixedRate.id).GetRateByDate(new DateTime(2020, 3, 1)));
         }
 

@@ -86,6 +86,11 @@ namespace Tests
             Assert.Null(new CDatabaseLantania().UsersFreeze.GetObjectByExpr(f => f.UserId == u.id));
 
             new CDatabaseLantania().User.GetById(u.id).SaveFreezeRecord(true, "долг");
+            CDatabaseLantania b = new CDatabaseLantania();
+            UsersFreeze block = b.UsersFreeze.GetObjectByExpr(f => f.UserId == u.id);
+            Assert.Equal(System.Net.Dns.GetHostName(), block.HostBlock);
+            block.HostBlock = "blocking-host";
+            block.Save2();
             User frozen = new CDatabaseLantania().User.GetById(u.id);
             Assert.True(frozen.Freeze);
             Assert.Equal("долг", frozen.FreezeReason);
@@ -98,6 +103,9 @@ namespace Tests
             Assert.False(record.IsFreeze);
             Assert.Equal("оплачено", record.Reason);
             Assert.NotNull(record.Dat2);
+            // Unfreezing writes its own host and keeps the one that froze the account.
+            Assert.Equal("blocking-host", record.HostBlock);
+            Assert.Equal(System.Net.Dns.GetHostName(), record.HostUnblock);
         }
 
         [Fact]

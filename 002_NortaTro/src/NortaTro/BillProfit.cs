@@ -61,15 +61,15 @@ namespace NortaTro
         }
 
         /// <summary>
-        /// The rate whose period holds the date (an empty Dat1 or Dat2 leaves that side open);
-        /// of several, the one that started last. 0 when none applies.
+        /// The rate whose period holds the date (an empty Dat1 or Dat2 leaves that side open; Dat2 is
+        /// the last day, whole); of several, the one that started last. 0 when none applies.
         /// </summary>
         public decimal GetRateByDate(DateTime date)
         {
             int profit_id = id;
             BillProfitRate rate = ((CDatabaseLantania)_table.parentDataBase).BillProfitRate
                 .GetObjectListByExpr(r => r.ProfitId == profit_id)
-                .Where(r => (r.Dat1 == null || r.Dat1 <= date) && (r.Dat2 == null || date <= r.Dat2))
+                .Where(r => (r.Dat1 == null || r.Dat1 <= date) && (r.Dat2 == null || date.Date <= r.Dat2))
                 .OrderByDescending(r => r.Dat1)
                 .FirstOrDefault();
             return rate == null ? 0 : rate.Rate;

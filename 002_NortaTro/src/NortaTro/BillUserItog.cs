@@ -207,9 +207,9 @@ namespace NortaTro
 					itog_list_after.Sort("Month"); //упорядочиваем по месяцам
 				for (int i = 0; i < itog_list_after.Count; i++)
 				{
-					// Each later month's opening balance is set from this month's SumEnd. Its
+					// Each later month opens with the closing balance of the month before it. Its
 					// closing balance is then rebuilt from its own totals.
-					itog_list_after[i].SumBegin = item.SumEnd;
+					itog_list_after[i].SumBegin = i == 0 ? item.SumEnd : itog_list_after[i - 1].SumEnd;
 					itog_list_after[i].SumEnd = itog_list_after[i].SumBegin + itog_list_after[i].SumPayment - itog_list_after[i].SumWritedOff - itog_list_after[i].SumSeasonOff;
 					itog_list_after[i].Save2();
 				}

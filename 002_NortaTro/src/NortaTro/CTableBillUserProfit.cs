@@ -271,14 +271,14 @@ namespace NortaTro
         }
 
         /// <summary>
-        /// Returns the same value as Rate. The date argument is not used by this code.
+        /// The agreed rate when one is set, else the tariff's rate on the date.
         /// </summary>
         public decimal GetRateByDate(DateTime date)
         {
             if (ProfitRate != null)
                 return ProfitRate.Rate;
             if (Profit != null)
-                return Profit.CurrentRate;
+                return Profit.GetRateByDate(date);
             return 0;
         }
     }

@@ -592,12 +592,12 @@ namespace NortaTro
                 _freezeRecord.Dat1 = DateTime.Now;
                 _freezeRecord.HostBlock = System.Net.Dns.GetHostName();
             }
-            // Unfreezing stamps the end time and host on the existing record. Reason is
+            // Unfreezing stamps the end time and unblocking host on the existing record. Reason is
             // overwritten in both directions.
             if (!freeze)
             {
                 _freezeRecord.Dat2 = DateTime.Now;
-                _freezeRecord.HostBlock = System.Net.Dns.GetHostName();
+                _freezeRecord.HostUnblock = System.Net.Dns.GetHostName();
             }
 
             _freezeRecord.Freeze = (freeze ? 1 : 0);
