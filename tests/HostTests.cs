@@ -217,6 +217,18 @@ namespace Tests
             return t;
         }
 
+        /// <summary>
+        /// A proxy on a loopback port that nothing listens on, as when the bridge is down.
+        /// </summary>
+        private static WebProxy DeadProxy()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int deadPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return new WebProxy("http://127.0.0.1:" + deadPort);
+        }
+
         private static void Delete(BObject row)
         {
             row.MarkForDeletion();
@@ -341,11 +353,7 @@ namespace Tests
         [Fact]
         public void ConnectWithoutBridgeSaysThereIsNoConnection()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int deadPort = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + deadPort);
+            WebRequest.DefaultWebProxy = DeadProxy();
             Assert.Equal(new[] { "Нет соединения с сервером!" }, Connect());
             Assert.Empty(host.MapView.Layers);
             Assert.True(host.Command("Установить").Button.Enabled);
@@ -457,6 +465,11 @@ namespace Tests
             Trak added = AddTrak(1, 55.758400m, 37.631000m, DateTime.UtcNow);
             try
             {
+                // A tick while the bridge can't be reached goes on, and the drawn tracks stay.
+                WebRequest.DefaultWebProxy = DeadProxy();
+                Tick();
+                Assert.Equal(6, Shapes("CTraksLayer").Single(d => d.Shape.Oid == 1).Shape.Components[0].Points.Count);
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + BridgeFixture.Port);
                 Tick();
                 List<PointF> points = Shapes("CTraksLayer").Single(d => d.Shape.Oid == 1).Shape.Components[0].Points;
                 Assert.Equal(7, points.Count);

@@ -366,13 +366,18 @@ namespace GrymPluginsLantania
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            foreach (NortaTro.UserDevice ud in CurrentUser.UserDevices)
+            // While the server can't be reached the tick goes on without new points.
+            try
             {
-                if (ud.Visible)
+                foreach (NortaTro.UserDevice ud in CurrentUser.UserDevices)
                 {
-                    (ud as UserDevice2).UpdateTraks();
+                    if (ud.Visible)
+                    {
+                        (ud as UserDevice2).UpdateTraks();
+                    }
                 }
             }
+            catch (System.Net.WebException) { }
             LantaniaPlugin.pHeadHandler.ribbon.reInfoPanel.UpdateData();
             LantaniaPlugin.pHeadHandler.pBaseView.Frame.Map.Invalidate(true);
         }
