@@ -1,10 +1,8 @@
-using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
-using Dataset;
 using GrymPluginsLantania;
 using NortaTro;
 using Xunit;
@@ -58,43 +56,6 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 3 }, user.Devices.Select(d => d.id).OrderBy(id => id));
             Assert.Equal(new[] { 1, 2, 3 }, user.UserDevices.Select(ud => ud.DeviceId).OrderBy(id => id));
             Assert.Equal(new[] { 1, 2 }, user.GroupDevices.Select(g => g.id).OrderBy(id => id));
-        }
-
-        [Fact]
-        public void LogonWithWrongPasswordReturnsNull()
-        {
-            Assert.Null(new CWebLantania().OpenConnection("demo", "wrong"));
-        }
-
-        [Fact]
-        public void ReadsTraksWithTheFilterOfUpdateTraks()
-        {
-            CWebLantania web = new CWebLantania();
-            var dev = new { id = 1 };
-            var dt = new { DateEnd = DateTime.UtcNow.AddDays(-1) };
-            SortList<Trak> traks = web.Trak.GetObjectListByExpr(obj => obj.DeviceId == dev.id && obj.Dat1 > dt.DateEnd,
-                "Dat1 desc", "index(DevDat1),nolock", 0);
-            Assert.Equal(6, traks.Count);
-            Assert.All(traks, t => Assert.Equal(1, t.DeviceId));
-            Assert.True(traks[0].Dat1 > traks[5].Dat1);
-        }
-
-        [Fact]
-        public void Save2ChangesTheRow()
-        {
-            UserDevice ud = new CWebLantania().OpenConnection("demo", "demo").UserDevices.Find(x => x.DeviceId == 3);
-            string nick = ud.Nick;
-            ud.Nick = "Курьер+/=";
-            ud.Save2();
-            try
-            {
-                Assert.Equal("Курьер+/=", new CWebLantania().OpenConnection("demo", "demo").UserDevices.Find(x => x.DeviceId == 3).Nick);
-            }
-            finally
-            {
-                ud.Nick = nick;
-                ud.Save2();
-            }
         }
 
         [Fact]

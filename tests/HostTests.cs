@@ -443,7 +443,8 @@ namespace Tests
             Application.DoEvents();
             ribbonElement panel = (ribbonElement)host.Ribbon.TabPages[0].Controls[0].Controls[1].Controls[0].Controls[0];
             Assert.Equal((55m).ToString("N01"), panel.Controls["lbSpeedValue"].Text);
-            Assert.NotEqual("", panel.Controls["lbProbegValue"].Text);
+            // The seed's six points of Газель are 0.937 km apart in all.
+            Assert.Equal((0.937m).ToString("N03"), panel.Controls["lbProbegValue"].Text);
             Assert.EndsWith("с.", panel.Controls["lbActualnValue"].Text);
             MapPoint last = GeoTransformation.ToLocal(37.628900, 55.757200);
             Assert.Equal(last.X, host.MapView.CenterX, 6);

@@ -41,7 +41,21 @@ namespace GrymCore
         public virtual extern IBaseReference FindBase(
             [In, MarshalAs(UnmanagedType.BStr)] string key
         );
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnCollectionChanged(_IBaseCollectionEvents_OnCollectionChangedEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnCollectionChanged(_IBaseCollectionEvents_OnCollectionChangedEventHandler handler);
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnCollectionChanged(
+            _IBaseCollectionEvents_OnCollectionChangedEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnCollectionChanged(
+            _IBaseCollectionEvents_OnCollectionChangedEventHandler handler
+        );
     }
 }

@@ -163,9 +163,37 @@ namespace GrymCore
             ] 
             string tabTitle
         );
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnClose(_ICalloutEvents_OnCloseEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnClose(_ICalloutEvents_OnCloseEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnButtonAction(_ICalloutEvents_OnButtonActionEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnButtonAction(_ICalloutEvents_OnButtonActionEventHandler handler);
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnClose(
+            _ICalloutEvents_OnCloseEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnClose(
+            _ICalloutEvents_OnCloseEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnButtonAction(
+            _ICalloutEvents_OnButtonActionEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnButtonAction(
+            _ICalloutEvents_OnButtonActionEventHandler handler
+        );
     }
 }

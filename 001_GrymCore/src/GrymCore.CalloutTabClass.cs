@@ -82,11 +82,53 @@ namespace GrymCore
             ] 
             string bsElementID
         );
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnAction(_ICalloutTabEvents_OnActionEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnAction(_ICalloutTabEvents_OnActionEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnDestroyed(_ICalloutTabEvents_OnDestroyedEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnDestroyed(_ICalloutTabEvents_OnDestroyedEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void add_OnLeftMouseButtonClick(_ICalloutTabEvents_OnLeftMouseButtonClickEventHandler handler);
-        [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void remove_OnLeftMouseButtonClick(_ICalloutTabEvents_OnLeftMouseButtonClickEventHandler handler);
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnAction(
+            _ICalloutTabEvents_OnActionEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnAction(
+            _ICalloutTabEvents_OnActionEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnDestroyed(
+            _ICalloutTabEvents_OnDestroyedEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnDestroyed(
+            _ICalloutTabEvents_OnDestroyedEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void add_OnLeftMouseButtonClick(
+            _ICalloutTabEvents_OnLeftMouseButtonClickEventHandler handler
+        );
+
+                 
+        [
+            MethodImplAttribute (MethodImplOptions.InternalCall)
+        ]
+        public virtual extern void remove_OnLeftMouseButtonClick(
+            _ICalloutTabEvents_OnLeftMouseButtonClickEventHandler handler
+        );
     }
 }

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace GrymPluginsLantania
 {
     /// <summary>
-    /// Диалог настроек плагина: логин и пароль пользователя, интервал загрузки треков и число
-    /// одновременно показываемых машин. Значения хранятся в Properties.Settings.
+    /// The plugin's settings dialog: login, password, track interval and the number of vehicles
+    /// shown at once, kept in Properties.Settings.
     /// </summary>
     public partial class Settings : Form
     {

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 namespace GrymPluginsLantania
 {
     /// <summary>
-    /// Дерево с флажками в три состояния. Флажок - это StateImageIndex узла (CheckBoxState):
-    /// 1 не отмечен, 2 отмечен, 3 отмечена часть дочерних узлов.
+    /// A tree with tri-state check boxes, held in each node's StateImageIndex (CheckBoxState).
     /// </summary>
     public class TriStateTreeView : TreeView
     {

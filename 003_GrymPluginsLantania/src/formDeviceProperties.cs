@@ -7,9 +7,8 @@ using System.Windows.Forms;
 namespace GrymPluginsLantania
 {
     /// <summary>
-    /// Свойства транспортного средства: подпись в дереве, цвет, толщина и прозрачность трека и
-    /// картинка машины на карте. Поля записываются в ud и ud.Device только по OK; сохраняет их
-    /// вызывающий.
+    /// Vehicle properties dialog: tree label, track colour, width and transparency, car image. The
+    /// fields are written to ud and ud.Device on OK only; the caller saves them.
     /// </summary>
     public partial class formDeviceProperties : Form
     {

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 namespace GrymPluginsLantania
 {
     /// <summary>
-    /// Информационная панель на ленте: показатели выбранного транспортного средства, посчитанные
-    /// UserDevice2 по загруженному треку. Обновляется таймером страницы каждые 10 секунд.
+    /// Ribbon panel that shows the figures of the selected vehicle's loaded track.
     /// </summary>
     public partial class ribbonElement : UserControl
     {

@@ -2,8 +2,8 @@
 // coordinate transformation) and for its map window. The window draws each added plug-in shape
 // layer plainly: QueryShapes over the visible rectangle, Next into a shape fill, then points as the
 // cursor's marker raster and lines in its line symbol's colour and width; a click on a shape shows
-// the layer's ShapeInfo for it. Drag moves the map, the wheel zooms. Local map coordinates are
-// metres of a plain projection around the stand-in's city (Moscow, where the seed data lies).
+// the layer's ShapeInfo for it. Local map coordinates are metres of a plain projection around the
+// stand-in's city (Moscow, where the seed data lies).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -97,7 +97,8 @@ namespace GrymHost
             return ComWrap.Wrap<IMapPoint>(new MapPoint(pSrcLocal.X / s_kx, pSrcLocal.Y / MetresPerDegree));
         }
 
-        public string Spheroid { get { return "WGS84"; } }
+        // Not called by the plug-in.
+        public string Spheroid { get { throw new NotImplementedException(); } }
     }
 
     /// <summary>
@@ -161,8 +162,6 @@ namespace GrymHost
 
         // The centre of the view in local metres and the metres shown by one pixel.
         public double CenterX, CenterY, MetresPerPixel = 7;
-        Point _down, _last;
-        bool _dragging;
 
         public MapView()
         {
@@ -238,7 +237,6 @@ namespace GrymHost
             base.OnPaint(e);
             Graphics g = e.Graphics;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            DrawGrid(g);
             List<DrawnShape> drawn;
             try { drawn = QueryShapes(); }
             catch (Exception ex)
@@ -274,25 +272,6 @@ namespace GrymHost
                 d.Bounds = Rectangle.Round(bounds);
             }
             Drawn = drawn;
-        }
-
-        void DrawGrid(Graphics g)
-        {
-            // A light grid every kilometre, so that moving and zooming can be seen.
-            MapRect r = VisibleRect();
-            using (Pen pen = new Pen(Color.FromArgb(220, 215, 205)))
-            {
-                for (double x = Math.Ceiling(r.MinX / 1000) * 1000; x < r.MaxX; x += 1000)
-                {
-                    float dx = ToDevice(new PointF((float)x, 0)).X;
-                    g.DrawLine(pen, dx, 0, dx, Height);
-                }
-                for (double y = Math.Ceiling(r.MinY / 1000) * 1000; y < r.MaxY; y += 1000)
-                {
-                    float dy = ToDevice(new PointF(0, (float)y)).Y;
-                    g.DrawLine(pen, 0, dy, Width, dy);
-                }
-            }
         }
 
         static RectangleF Bound(PointF[] pts, float pad)
@@ -359,38 +338,10 @@ namespace GrymHost
             return WebUtility.HtmlDecode(s).Trim();
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            Focus();
-            if (e.Button != MouseButtons.Left) return;
-            _down = _last = e.Location;
-            _dragging = false;
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            if (e.Button != MouseButtons.Left) return;
-            if (Math.Abs(e.X - _down.X) + Math.Abs(e.Y - _down.Y) > 3) _dragging = true;
-            if (!_dragging) return;
-            CenterX -= (e.X - _last.X) * MetresPerPixel;
-            CenterY += (e.Y - _last.Y) * MetresPerPixel;
-            _last = e.Location;
-            Invalidate();
-        }
-
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (e.Button == MouseButtons.Left && !_dragging) ClickAt(e.Location);
-        }
-
-        protected override void OnMouseWheel(MouseEventArgs e)
-        {
-            base.OnMouseWheel(e);
-            MetresPerPixel *= e.Delta > 0 ? 0.8 : 1.25;
-            Invalidate();
+            if (e.Button == MouseButtons.Left) ClickAt(e.Location);
         }
     }
 }
