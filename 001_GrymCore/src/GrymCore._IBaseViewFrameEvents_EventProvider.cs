@@ -435,9 +435,27 @@ namespace GrymCore
             m_ConnectionPointContainer = (IConnectionPointContainer)cpc;
         }
         
-        // Dispose
+        // Dispose: unadvise every sink still subscribed and
+        // release the connection point
         public void Dispose()
         {
+            Monitor.Enter(this);
+
+            try
+            {
+                if (null != m_ConnectionPoint)
+                {
+                    foreach (_IBaseViewFrameEvents_SinkHelper helper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
 

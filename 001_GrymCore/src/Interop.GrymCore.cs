@@ -357,11 +357,23 @@ namespace GrymCore
         }
 
         /// <summary>
-        /// Only suppresses finalization. Sinks stay advised until they are removed through the
-        /// remove_ methods.
+        /// Unadvises every sink still subscribed and releases the connection point.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (GrymCore._IGrymHTMLViewControlEvents_SinkHelper tempSinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -680,10 +692,23 @@ namespace GrymCore
         }
 
         /// <summary>
-        /// Does not unadvise. Active sinks stay connected until removed.
+        /// Unadvises every sink still subscribed and releases the connection point.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (GrymCore._ICalloutTabEvents_SinkHelper tempSinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -943,10 +968,23 @@ namespace GrymCore
         }
 
         /// <summary>
-        /// Only suppresses finalization. Subscriptions end through the remove_ methods.
+        /// Unadvises every sink still subscribed and releases the connection point.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (GrymCore._IGrymControlAutoSuggestionComboBoxEvents_SinkHelper tempSinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
