@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Xml.Serialization;
 using Dataset;
 using NortaTro;
 using Xunit;
@@ -136,6 +139,12 @@ namespace Tests
             Assert.Equal(3, second.Count);
             foreach (UserDevice ud in second)
                 Assert.Contains(first, f => ReferenceEquals(f, ud));
+
+            // A table kept without a cache leaves merged rows as they are.
+            SortList<DeviceMileageDay> days = new SortList<DeviceMileageDay>(reader.DeviceMileageDay);
+            days.Add(reader.DeviceMileageDay.NewInstance());
+            reader.DeviceMileageDay.UpdateCash(days);
+            Assert.Single(days);
         }
 
         [Fact]
@@ -196,6 +205,52 @@ namespace Tests
                     if (expected is Image) Assert.Equal(((Image)expected).Size, ((Image)actual).Size);
                     else Assert.Equal(expected, actual);
                 }
+            }
+        }
+
+        [Fact]
+        public void RowsRoundTripThroughTheXmlSerializer()
+        {
+            foreach (Type type in typeof(CDatabaseLantania).Assembly.GetTypes().Where(t => t.IsPublic && !t.IsAbstract && typeof(BObject).IsAssignableFrom(t)))
+                new XmlSerializer(type);
+            Trak trak = db.Trak.NewInstance();
+            trak.DeviceId = 4;
+            trak.Dat1 = new DateTime(2014, 6, 2, 10, 11, 12);
+            trak.FuelV = 2.5m;
+            BillProfitRate rate = db.BillProfitRate.NewInstance();
+            rate.Rate = 350;
+            rate.Dat1 = new DateTime(2020, 1, 1);
+            rate.Dat2 = null;
+
+            foreach (BObject row in new BObject[] { trak, rate })
+            {
+                XmlSerializer xs = new XmlSerializer(row.GetType());
+                StringWriter sw = new StringWriter();
+                xs.Serialize(sw, row);
+                BObject copy = (BObject)xs.Deserialize(new StringReader(sw.ToString()));
+                foreach (FieldDescription fd in row._table.GetFieldsDescription())
+                    Assert.Equal(fd.PropInfo.GetValue(row, null), fd.PropInfo.GetValue(copy, null));
+            }
+        }
+
+        public class JsonPoint : JsonObj
+        {
+            [JSonDecimal3] public decimal Sum = 1234.5m;
+            public double Speed = 2.5;
+        }
+
+        [Fact]
+        public void SimpleJsonWritesNumbersAsJsonNumbers()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                Assert.Equal("{\"Sum\":1234.500,\"Speed\":2.5}", SimpleJSON.ToJson(new JsonPoint(), null, null));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

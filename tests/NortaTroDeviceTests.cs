@@ -24,6 +24,7 @@ namespace Tests
             DeviceIcon icon = Rows.Add(w.DeviceIcon, x => { x.Name = Rows.Unique("I"); x.Pic1 = new Bitmap(2, 2); x.Pic2 = new Bitmap(3, 3); });
             Rows.Add(w.UserDevice, x => { x.UserId = viewer.id; x.DeviceId = d.id; x.GroupId = g.id; x.CarImageId = icon.id; });
             Rows.Link(w, viewer, car);
+            UserDevice orphan = Rows.Add(w.UserDevice, x => { x.UserId = owner.id; x.DeviceId = -1; });
 
             CDatabaseLantania db = new CDatabaseLantania();
             UserDevice ud = db.UserDevice.GetObjectByExpr(x => x.DeviceId == d.id);
@@ -39,6 +40,8 @@ namespace Tests
             Assert.True(carLink.IsCar);
             Assert.Equal("", carLink.GroupName);
             Assert.Equal(new DateTime(2013, 2, 1), carLink.DataRegNull);
+            // A link whose device is missing is described as no car.
+            Assert.False(db.UserDevice.GetObjectByExpr(x => x.UserId == owner.id && x.DeviceId == -1).IsCar);
         }
 
         [Fact]
@@ -124,6 +127,14 @@ namespace Tests
             Assert.Equal(21m, fuel(seasonal, winter));
             Assert.Equal(15m, fuel(flat, winter));
             Assert.Equal(0m, fuel(none, summer));
+
+            // A day's row is updated for its own device only.
+            DeviceMileageDay day1 = db.DeviceMileageDay.GetObjectByExpr(m => m.DeviceId == seasonal.id && m.DateDay == summer);
+            day1.Mileage = 160000;
+            day1.Save2();
+            CDatabaseLantania check = new CDatabaseLantania();
+            Assert.Equal(160000, check.DeviceMileageDay.GetObjectByExpr(m => m.DeviceId == seasonal.id && m.DateDay == summer).Mileage);
+            Assert.Equal(150000, check.DeviceMileageDay.GetObjectByExpr(m => m.DeviceId == flat.id && m.DateDay == summer).Mileage);
         }
 
         [Fact]
@@ -139,13 +150,20 @@ namespace Tests
             device.IsRnci = true;
             device.RnicId = "RN-77";
             Assert.True(device.RnicStatusSave());
+            // Changing only the id keeps the stored flag, changing only the flag keeps the stored id.
+            Device idOnly = new CDatabaseLantania().Device.GetById(d.id);
+            idOnly.RnicId = "RN-78";
+            idOnly.RnicStatusSave();
 
             Device read = new CDatabaseLantania().Device.GetById(d.id);
             Assert.True(read.IsRnci);
-            Assert.Equal("RN-77", read.RnicId);
-            read.IsRnci = false;
-            read.RnicStatusSave();
-            Assert.Equal(0, new CDatabaseLantania().RnicStatus.GetObjectByExpr(s => s.DeviceId == d.id).RtrStatus);
+            Assert.Equal("RN-78", read.RnicId);
+            Device flagOnly = new CDatabaseLantania().Device.GetById(d.id);
+            flagOnly.IsRnci = false;
+            flagOnly.RnicStatusSave();
+            RnicStatus status = new CDatabaseLantania().RnicStatus.GetObjectByExpr(s => s.DeviceId == d.id);
+            Assert.Equal(0, status.RtrStatus);
+            Assert.Equal("RN-78", status.RnicId);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using GrymPluginsLantania;
 using NortaTro;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace Tests
     /// Maintenance plans of NortaTro: their steps, state, web labels and spans, as the site reads
     /// them for a user's devices.
     /// </summary>
-    public class NortaTroMaintenanceTests
+    public class NortaTroMaintenanceTests : IClassFixture<BridgeFixture>
     {
         static Mainteance Plan(CDatabaseLantania w, UserDevice link, int typeId, Action<Mainteance> set)
         {
@@ -61,6 +62,12 @@ namespace Tests
             User user = db.User.GetById(link.UserId);
             Assert.Equal(new[] { m.id }, user.GetMainteanceList().Select(x => x.id));
             Assert.Equal(1, user.IsPassagesMainteances);
+
+            // A plan moved to another pattern and saved through the bridge is found by its id.
+            Mainteance remote = new CWebLantania().Mainteance.GetById(m.id);
+            remote.PatternId = 3;
+            remote.Save2();
+            Assert.Equal(3, new CDatabaseLantania().Mainteance.GetById(m.id).PatternId);
         }
 
         [Fact]

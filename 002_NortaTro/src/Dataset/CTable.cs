@@ -320,12 +320,14 @@ namespace Dataset
 
         /// <summary>
         /// Merges freshly read rows into the cache so every caller shares one instance per row.
-        /// Callers hold the lock already; the nested lock is re-entrant.
+        /// Callers hold the lock already; the nested lock is re-entrant. A table without caches
+        /// leaves the rows as they are.
         /// </summary>
         private void _updateCash(SortList<T> ret2)
         {
             lock (this)
             {
+                if (_cash == null) return;
                 List<T> rett = new List<T>();
                 bool _isAddOrUpdate = false;
 
@@ -446,6 +448,7 @@ namespace Dataset
 
                 case BObject.ObjectStateType.Deleted:
 
+                    lock (this)
                     switch (ct)
                     {
                         case CasheType.MemCash:

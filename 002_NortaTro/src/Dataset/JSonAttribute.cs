@@ -8,6 +8,7 @@ namespace Dataset
 	using System.Linq;
 	using System.Reflection;
 	using System.Text;
+	using System.Text.RegularExpressions;
 
 	/// <summary>
 	/// Base marker for per-field JSON formatting; SimpleJSON uses the first JSonAttribute found on
@@ -35,22 +36,23 @@ namespace Dataset
 		}
 
 		/// <summary>
-		/// Formats with the "N" pattern and six decimals, e.g. 55.7512345m gives "55.751235"; the
-		/// group separator comes from NumberFormatInfo's default.
+		/// Formats with the "F" pattern and six decimals, e.g. 55.7512345m gives "55.751235", with no
+		/// group separator.
 		/// </summary>
 		public override string ToJsonString(object obj)
 		{
 			// The provider is built lazily on first use and then shared by every instance of this
-			// attribute.
+			// attribute; it is published only once it is complete.
 			if (provider == null)
 			{
-				provider = new NumberFormatInfo();
-				provider.NumberDecimalSeparator = ".";
-				provider.NumberDecimalDigits = 6;
+				NumberFormatInfo format = new NumberFormatInfo();
+				format.NumberDecimalSeparator = ".";
+				format.NumberDecimalDigits = 6;
+				provider = format;
 			}
 			// Casts to decimal, so the field must hold a boxed decimal or this throws
 			// InvalidCastException.
-			return ((decimal)obj).ToString("N", provider);
+			return ((decimal)obj).ToString("F", provider);
 		}
 	}
 
@@ -70,11 +72,12 @@ namespace Dataset
 		{
 			if (provider == null)
 			{
-				provider = new NumberFormatInfo();
-				provider.NumberDecimalSeparator = ".";
-				provider.NumberDecimalDigits = 3;
+				NumberFormatInfo format = new NumberFormatInfo();
+				format.NumberDecimalSeparator = ".";
+				format.NumberDecimalDigits = 3;
+				provider = format;
 			}
-			return ((decimal)obj).ToString("N", provider);
+			return ((decimal)obj).ToString("F", provider);
 		}
 	}
 
@@ -94,11 +97,12 @@ namespace Dataset
 		{
 			if (provider == null)
 			{
-				provider = new NumberFormatInfo();
-				provider.NumberDecimalSeparator = ".";
-				provider.NumberDecimalDigits = 1;
+				NumberFormatInfo format = new NumberFormatInfo();
+				format.NumberDecimalSeparator = ".";
+				format.NumberDecimalDigits = 1;
+				provider = format;
 			}
-			return ((decimal)obj).ToString("N", provider);
+			return ((decimal)obj).ToString("F", provider);
 		}
 	}
 
@@ -118,11 +122,12 @@ namespace Dataset
 		{
 			if (provider == null)
 			{
-				provider = new NumberFormatInfo();
-				provider.NumberDecimalSeparator = ".";
-				provider.NumberDecimalDigits = 0;
+				NumberFormatInfo format = new NumberFormatInfo();
+				format.NumberDecimalSeparator = ".";
+				format.NumberDecimalDigits = 0;
+				provider = format;
 			}
-			return ((decimal)obj).ToString("N", provider);
+			return ((decimal)obj).ToString("F", provider);
 		}
 	}
 
@@ -312,9 +317,8 @@ namespace Dataset
 									sb.Append("\":");
 									int length3 = sb.Length;
 									sb.Append(SimpleJSON.ToJson(fieldInfo2.GetValue(obj), sb, jsonAttribute2));
-									// No text was appended, which is true for int, bool, DateTime
-									// and other values returned rather than appended; the key is
-									// dropped.
+									// No text was appended, as for an attribute that writes
+									// nothing; the key is dropped.
 									if (length3 == sb.Length)
 									{
 										sb.Length = length2;
@@ -324,9 +328,9 @@ namespace Dataset
 										sb.Append(",");
 									}
 								}
-								// With fields present but every one rolled back, this decrement
-								// removes the "{" itself.
-								if (Enumerable.Count<FieldInfo>(fields2) > 0)
+								// Removes the trailing comma; with every field rolled back there
+								// is none, and the "{" stays.
+								if (sb[sb.Length - 1] == ',')
 								{
 									sb.Length--;
 								}
@@ -350,8 +354,8 @@ namespace Dataset
 								}
 								else
 								{
-									// These branches return text without appending it to sb, so
-									// inside an array or object they add nothing.
+									// These branches return the text without appending it to sb;
+									// inside an array or object the caller appends it.
 									if (obj is int)
 									{
 										return ((int)obj).ToString();
@@ -372,7 +376,7 @@ namespace Dataset
 											// Substring(0, 19) drops the trailing Z.
 											return "\"" + ((DateTime)obj).ToString("u").Substring(0, 19) + "\"";
 										}
-										return obj.ToString();
+										return Convert.ToString(obj, CultureInfo.InvariantCulture);
 									}
 								}
 							}
@@ -381,8 +385,8 @@ namespace Dataset
 				}
 				sb.Append("\"");
 				// Backslash is escaped first so that the backslashes added by the later
-				// replacements are not doubled.
-				sb.Append(((string)obj).Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r").Replace("\t", "\\t").Replace("\"", "\\\""));
+				// replacements are not doubled; other control characters become \u escapes.
+				sb.Append(Regex.Replace(((string)obj).Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r").Replace("\t", "\\t").Replace("\"", "\\\""), @"[\x00-\x1f]", m => "\\u" + ((int)m.Value[0]).ToString("x4")));
 				sb.Append("\"");
 				if (!flag)
 				{

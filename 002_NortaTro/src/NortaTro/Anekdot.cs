@@ -29,7 +29,7 @@ namespace NortaTro
             set { base.SetProperty(ref _text, value); }
         }
 
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlIgnore]
         public Image Image
         {
             get { return _image; }
@@ -40,7 +40,7 @@ namespace NortaTro
         /// Inside this class DateTime in an expression means this property; reach the type's static
         /// members as System.DateTime.
         /// </summary>
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public DateTime? DateTime
         {
             get { return _dateTime; }

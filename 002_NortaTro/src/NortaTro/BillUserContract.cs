@@ -144,7 +144,7 @@ namespace NortaTro
         /// Null means no bound on that side of the range.
         /// </summary>
         DateTime? _dat1 = null;
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public DateTime? Dat1
         {
             get { return _dat1; }
@@ -152,7 +152,7 @@ namespace NortaTro
         }
 
         DateTime? _dat2 = null;
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public DateTime? Dat2
         {
             get { return _dat2; }

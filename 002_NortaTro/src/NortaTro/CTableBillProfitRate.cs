@@ -68,12 +68,12 @@ namespace NortaTro
             get { return _rate; }
             set { SetProperty(ref _rate, value); }
         }
-        [System.Xml.Serialization.XmlAttribute]public DateTime? Dat1
+        [System.Xml.Serialization.XmlElement]public DateTime? Dat1
         {
             get { return _dat1; }
             set { SetProperty(ref _dat1, value); }
         }
-        [System.Xml.Serialization.XmlAttribute]public DateTime? Dat2
+        [System.Xml.Serialization.XmlElement]public DateTime? Dat2
         {
             get { return _dat2; }
             set { SetProperty(ref _dat2, value); }

@@ -105,7 +105,7 @@ namespace NortaTro
             set { SetProperty(ref _cmdText, value); }
         }
 
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public Nullable<DateTime> CmdTime
         {
             get { return _cmdTime; }
@@ -119,7 +119,7 @@ namespace NortaTro
             set { SetProperty(ref _ansText, value); }
         }
 
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public Nullable<DateTime> AnsTime
         {
             get { return _ansTime; }

@@ -11,10 +11,10 @@ namespace NortaTro
     {
         private FieldDescription[] _fd;
 
-        public FieldDescription DeviceId = new FieldDescription(typeof(DeviceMileageDay), "DeviceId", "int", 0, FieldDescription.fieldProp.Empty | FieldDescription.fieldProp.ForeignKey);
         /// <summary>
-        /// DateDay is the only field flagged InPrimaryKey.
+        /// A row is keyed by its device and its day.
         /// </summary>
+        public FieldDescription DeviceId = new FieldDescription(typeof(DeviceMileageDay), "DeviceId", "int", 0, FieldDescription.fieldProp.Empty | FieldDescription.fieldProp.ForeignKey | FieldDescription.fieldProp.InPrimaryKey);
         public FieldDescription DateDay = new FieldDescription(typeof(DeviceMileageDay), "DateDay", "DateTime", 0, FieldDescription.fieldProp.InPrimaryKey);
         public FieldDescription LastTrakId = new FieldDescription(typeof(DeviceMileageDay), "LastTrakId", "int", 0, FieldDescription.fieldProp.Empty);
         public FieldDescription Mileage = new FieldDescription(typeof(DeviceMileageDay), "Mileage", "int", 0, FieldDescription.fieldProp.Empty);

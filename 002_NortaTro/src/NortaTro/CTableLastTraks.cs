@@ -78,7 +78,7 @@ namespace NortaTro
             set { DeviceId = value == null ? 0 : value.id; }
         }
 
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public Nullable<DateTime> LastData
         {
             get { return _lastData; }

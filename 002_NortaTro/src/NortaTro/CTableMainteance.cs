@@ -38,9 +38,9 @@ namespace NortaTro
         public Dataset.FieldDescription AlertSpanMileage = new Dataset.FieldDescription(typeof(Mainteance), "AlertSpanMileage", "int", 0, Dataset.FieldDescription.fieldProp.Empty);
         public Dataset.FieldDescription AlertSpanMotoage = new Dataset.FieldDescription(typeof(Mainteance), "AlertSpanMotoage", "int", 0, Dataset.FieldDescription.fieldProp.Empty);
         /// <summary>
-        /// PatternId is both InPrimaryKey and ForeignKey, so the key spans it and the Identity id.
+        /// PatternId is a foreign key; the Identity id alone is the key.
         /// </summary>
-        public Dataset.FieldDescription PatternId = new Dataset.FieldDescription(typeof(Mainteance), "PatternId", "int", 0, Dataset.FieldDescription.fieldProp.InPrimaryKey | Dataset.FieldDescription.fieldProp.ForeignKey);
+        public Dataset.FieldDescription PatternId = new Dataset.FieldDescription(typeof(Mainteance), "PatternId", "int", 0, Dataset.FieldDescription.fieldProp.ForeignKey);
         private Dataset.FieldDescription[] _fd;
 
         private CTableMainteance() { }

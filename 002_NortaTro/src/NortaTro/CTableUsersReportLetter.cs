@@ -104,14 +104,14 @@ namespace NortaTro {
         }
 
         private DateTime? _sentDate = null;
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public DateTime? SentDate {
             get { return _sentDate; }
             set { SetProperty(ref _sentDate, value); }
         }
 
         private DateTime? _builtDate = null;
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public DateTime? BuiltDate {
             get { return _builtDate; }
             set { SetProperty(ref _builtDate, value); }

@@ -151,7 +151,7 @@ vers, };
 
         [System.Xml.Serialization.XmlAttribute]
         public int FuelT { get { return _fuelT; } set { SetProperty(ref _fuelT, value); } }
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public decimal? FuelV { get { return _fuelV; } set { SetProperty(ref _fuelV, value); } }
         [System.Xml.Serialization.XmlAttribute]
         public int Vtoplivo { get { return _vtoplivo; } set { SetProperty(ref _vtoplivo, value); } }

@@ -89,7 +89,7 @@ namespace NortaTro {
                 SetProperty(ref _value, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public decimal? DValue {
             get {
                 return _dValue;

@@ -369,7 +369,9 @@ namespace NortaTro {
         /// </summary>
         public bool RnicStatusSave()
         {
-            if ((_isRnci.HasValue && _isRnci.Value == true) || (_rnicId_HasValue && this._rnicId.Length > 0) || (this.RnicStatus != null))
+            // Reading IsRnci and RnicId loads what an existing row holds, so a value that was not
+            // changed is saved as it was.
+            if (this.IsRnci || this.RnicId.Length > 0 || (this.RnicStatus != null))
             {
                 if (this.RnicStatus == null)
                 {
@@ -388,8 +390,6 @@ namespace NortaTro {
                     this.RnicStatus.RtrStatus = 0;
                 }
 
-                // If RnicId was never read or set, the id saved here is empty, even when an
-                // existing row held one.
                 if (_rnicId_HasValue)
                 {
                     this.RnicStatus.RnicId = _rnicId;

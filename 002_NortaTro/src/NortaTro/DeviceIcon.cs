@@ -28,13 +28,13 @@ namespace NortaTro {
 			set { SetProperty(ref _comment, value); }
 		} string _comment;
 
-		[XmlAttribute]
+		[XmlIgnore]
 		public Image Pic1  {
 			get { return _pic1; }
 			set { SetProperty(ref _pic1, value); }
 		} Image _pic1;
 
-		[XmlAttribute]
+		[XmlIgnore]
 		public Image Pic2  {
 			get { return _pic2; }
 			set { SetProperty(ref _pic2, value); }

@@ -118,7 +118,7 @@ namespace NortaTro
                 SetProperty(ref _doneMileage, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? DoneDate
         {
             get
@@ -130,7 +130,7 @@ namespace NortaTro
                 SetProperty(ref _doneDate, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? PassageDate
         {
             get

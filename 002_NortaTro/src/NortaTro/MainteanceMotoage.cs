@@ -119,7 +119,7 @@ namespace NortaTro
                 SetProperty(ref _doneMotoage, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? DoneDate
         {
             get
@@ -131,7 +131,7 @@ namespace NortaTro
                 SetProperty(ref _doneDate, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? PassageDate
         {
             get

@@ -218,11 +218,7 @@ namespace NortaTro
 			set { SetProperty(ref _fuelT, value); }
 		}
 
-        /// <summary>
-        /// An XmlAttribute on a nullable value type may be rejected when an XmlSerializer is built
-        /// for this type.
-        /// </summary>
-        [System.Xml.Serialization.XmlAttribute()]
+        [System.Xml.Serialization.XmlElement()]
         public decimal? FuelV
         {
             get { return _fuelV; }

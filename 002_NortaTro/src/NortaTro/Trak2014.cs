@@ -130,7 +130,7 @@ namespace NortaTro
             get { return _fuelT; }
             set { SetProperty(ref _fuelT, value); }
         }
-        [XmlAttribute]
+        [XmlElement]
         public decimal? FuelV
         {
             set { SetProperty(ref _fuelV, value); }

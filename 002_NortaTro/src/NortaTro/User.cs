@@ -969,6 +969,8 @@ namespace NortaTro
             _infoBalanceDebtSumMonthBeginRtf = string.Empty;
             _infoBalanceWrittenSum = string.Empty;
             _infoBalanceWrittenPeriod = string.Empty;
+            _infoBalanceCarsCount = string.Empty;
+            _infoBalanceMensCount = string.Empty;
 
             int user_id = this.id;
             System.DateTime written_month = BillUserItog.DateMonth(System.DateTime.Today);
@@ -1600,7 +1602,7 @@ namespace NortaTro
         }
 
         private DateTime? _dataReg = null;
-        [XmlAttribute()]
+        [XmlElement()]
         public DateTime? DataReg
         {
             get { return _dataReg; }

@@ -228,9 +228,8 @@ namespace NortaTro
         /// </summary>
         public bool IsCar
         {
-            // No null check here, unlike the properties below, so a link whose device is missing
-            // fails instead of returning false.
-            get { return Device.IsCar; }
+            // A link whose device is missing is not a car.
+            get { return Device != null && Device.IsCar; }
         }
 
         /// <summary>

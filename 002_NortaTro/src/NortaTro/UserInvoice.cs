@@ -131,7 +131,7 @@ namespace NortaTro
             set { this.SetProperty(ref _nom, value); }
         }
 
-        [System.Xml.Serialization.XmlAttribute]
+        [System.Xml.Serialization.XmlElement]
         public System.Nullable<System.DateTime> Date
         {
             get { return _date; }

@@ -27,7 +27,7 @@ namespace NortaTro
         [XmlAttribute]
         public int id { get; set; }
 
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? StartDateTime
         {
             get
@@ -40,7 +40,7 @@ namespace NortaTro
                 SetProperty(ref _startDateTime, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? EndDateTime
         {
             get

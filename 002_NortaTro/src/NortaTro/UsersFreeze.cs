@@ -105,7 +105,7 @@ namespace NortaTro
             }
         }
 
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? Dat1
         {
             get
@@ -117,7 +117,7 @@ namespace NortaTro
                 SetProperty(ref _dat1, value);
             }
         }
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? Dat2
         {
             get

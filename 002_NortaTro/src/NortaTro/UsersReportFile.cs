@@ -86,7 +86,7 @@ namespace NortaTro
         }
 
         DateTime? _builtDate = null;
-        [XmlAttribute()]
+        [XmlElement()]
         public DateTime? BuiltDate
         {
             get { return _builtDate; }

@@ -174,7 +174,7 @@ namespace NortaTro
 		public string Reference { get { return _reference; } set { SetProperty(ref _reference,value); } }
 		
 		private Image _image;
-		[XmlAttribute] 
+		[XmlIgnore] 
 		public Image Image { get { return _image; } set { SetProperty(ref _image,value); } }
 		
 		/// <summary>

@@ -424,7 +424,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? Date1 {
 			get {
 				return _date1;
@@ -434,7 +434,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? Date2 {
 			get {
 				return _date2;
@@ -444,7 +444,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? LastShow {
 			get {
 				return _lastShow;
@@ -594,7 +594,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? ExpectedDate {
 			get {
 				return _expectedDate;
@@ -614,7 +614,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? DoneDate {
 			get {
 				return _doneDate;
@@ -624,7 +624,7 @@ namespace NortaTro {
 			}
 		}
 
-		[XmlAttribute()]
+		[XmlElement()]
 		public DateTime? PassageDate {
 			get {
 				return _passageDate;

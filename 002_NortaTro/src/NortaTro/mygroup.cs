@@ -441,7 +441,7 @@ namespace NortaTro
     	  /// <summary>
         /// LogOnDateTime
         /// </summary>
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? LogOnDateTime
         {
             get
@@ -457,7 +457,7 @@ namespace NortaTro
     	  /// <summary>
         /// LastTime
         /// </summary>
-        [XmlAttribute]
+        [XmlElement]
         public DateTime? LastTime
         {
             get
