@@ -63,6 +63,8 @@ namespace Tests
         {
             CWebLantania web = new CWebLantania();
             Assert.Equal(3, web.GetCount(web.UserDevice, "UserId=1"));
+            // A reply with an error status counts nothing.
+            Assert.Equal(0, web.GetCount(web.UserDevice, "NoSuchColumn=1"));
         }
     }
 }

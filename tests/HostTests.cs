@@ -229,6 +229,23 @@ namespace Tests
             return new WebProxy("http://127.0.0.1:" + deadPort);
         }
 
+        /// <summary>
+        /// The ids of the shapes that the host pulls with Next from a query by id.
+        /// </summary>
+        private static List<int> ShapesById(ILayer layer, int id)
+        {
+            IPluginShapeCursor cursor = ((IPluginShapeLayer)layer).QueryShapeById(id);
+            ShapeFill fill = new ShapeFill();
+            IShapeFill wrappedFill = ComWrap.Wrap<IShapeFill>(fill);
+            List<int> oids = new List<int>();
+            while (cursor.Next(wrappedFill))
+            {
+                oids.Add(fill.Shape.Oid);
+                fill.Shape = new Shape();
+            }
+            return oids;
+        }
+
         private static void Delete(BObject row)
         {
             row.MarkForDeletion();
@@ -520,7 +537,12 @@ namespace Tests
         public void ClickOnACarOrATrackShowsItsPopup()
         {
             Connect();
+            // Before the first tick no car has a point to stand on.
+            Assert.Empty(ShapesById(host.MapView.Layers[1], 1));
             Tick();
+            // A query by id yields that vehicle alone.
+            foreach (ILayer layer in host.MapView.Layers)
+                Assert.Equal(new[] { 1 }, ShapesById(layer, 1));
             host.MapView.Refresh();
             DrawnShape car = host.MapView.Drawn.Single(d => d.Marker != null && d.Shape.Oid == 1);
             host.MapView.ClickAt(new Point(car.Bounds.X + car.Bounds.Width / 2, car.Bounds.Y + car.Bounds.Height / 2));

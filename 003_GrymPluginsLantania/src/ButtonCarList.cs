@@ -51,8 +51,7 @@ namespace GrymPluginsLantania
 
         public override string Tag
         {
-            // This tag is the same as the one on ButtonEvents.
-            get { return "Monitoring.Tab1.Group1.ButtonEvents"; }
+            get { return "Monitoring.Tab1.Group1.ButtonCarList"; }
         }
     }
 }

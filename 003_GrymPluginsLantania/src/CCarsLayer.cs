@@ -197,6 +197,7 @@ namespace GrymPluginsLantania
                     }
                     else
                     {
+                        tlcList.Remove(tlc);
                         tlc.Restart(filterRec, listFiltered);
                     }
                 }

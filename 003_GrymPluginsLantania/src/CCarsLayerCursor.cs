@@ -50,7 +50,8 @@ namespace GrymPluginsLantania
         /// <param name="tl">Таблица с машинами</param>
         public CCarsLayerCursor(int nOID, SortList<UserDevice> tl)
         {
-            _carList = tl;
+            // Next yields only that vehicle, and only once it has a last point.
+            _carList = tl.Where(c => c.DeviceId == nOID && ((UserDevice2)c).GetLastPoint() != null);
             // Leaves _currentCar null when no device has that id, and ShapeInfo then returns an
             // empty string.
             _currentCar = tl.FirstOrDefault(c => c.DeviceId == nOID);
@@ -61,7 +62,7 @@ namespace GrymPluginsLantania
             // The index is reset but _currentCar is set from the id lookup, so ShapeInfo describes
             // that vehicle until Next moves on.
             _icurrentCar = 0;
-            _carList = tl;
+            _carList = tl.Where(c => c.DeviceId == nOID && ((UserDevice2)c).GetLastPoint() != null);
             _currentCar = tl.FirstOrDefault(c => c.DeviceId == nOID);
         } // public void Restart(int nOID, SortList<UserDevice> tl)
 

@@ -73,7 +73,7 @@ namespace GrymPluginsLantania
                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
                 {
                     im.Save(stream, im.RawFormat);
-                    data = stream.GetBuffer();
+                    data = stream.ToArray();
                     stream.Close();
                 }
 

@@ -23,11 +23,12 @@ namespace GrymPluginsLantania
 
        
         /// <summary>
-        /// Single-object lookup: _currentCar is the device with this id, or null when none matches.
+        /// Single-object lookup: _currentCar is the device with this id, or null when none matches,
+        /// and Next yields only that device.
         /// </summary>
         public CTraksLayerCursor(int nOID,SortList<UserDevice> tl)
         {
-            _carList = tl;
+            _carList = tl.Where(c => c.DeviceId == nOID);
             _currentCar = tl.FirstOrDefault(c => c.DeviceId==nOID);
         }
 
@@ -59,7 +60,7 @@ namespace GrymPluginsLantania
         public void Restart(int nOID, SortList<UserDevice> tl)
         {
             _icurrentCar = 0;
-            _carList = tl;
+            _carList = tl.Where(c => c.DeviceId == nOID);
             _currentCar = tl.FirstOrDefault(c => c.DeviceId == nOID);
         }
 

@@ -41,16 +41,21 @@ namespace GrymPluginsLantania
             resStream.ReadTimeout = 3000;
 
             string result = "";
-            while (true)
+            try
             {
-                byte[] data256 = new byte[100000];
-                var readnum = resStream.Read(data256, 0, data256.Length);
-                if (readnum == 0) break;
-                result += Encoding.UTF8.GetString(data256, 0, readnum);
+                while (true)
+                {
+                    byte[] data256 = new byte[100000];
+                    var readnum = resStream.Read(data256, 0, data256.Length);
+                    if (readnum == 0) break;
+                    result += Encoding.UTF8.GetString(data256, 0, readnum);
+                }
             }
-
-            resStream.Close();
-            webresponse.Close();
+            finally
+            {
+                resStream.Close();
+                webresponse.Close();
+            }
 
             if (result.Length == 0)
             {
@@ -111,6 +116,7 @@ namespace GrymPluginsLantania
             bw.Write(sFiltr);
             using (var br = doWebResponse(bw))
             {
+                if (br == null) return 0;
                 return br.ReadInt32();
             }
         }

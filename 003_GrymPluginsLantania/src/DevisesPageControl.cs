@@ -98,10 +98,8 @@ namespace GrymPluginsLantania
                 using (MemoryStream stream = new MemoryStream())
                 {
                     im.Save(stream, im.RawFormat);
-                    // GetBuffer returns the whole internal buffer, which can be longer than the
-                    // bytes written, so the raster gets the image followed by unused trailing
-                    // bytes.
-                    data = stream.GetBuffer();
+                    // Exactly the bytes written, without the unused tail of the stream's buffer.
+                    data = stream.ToArray();
                     stream.Close();
                 }
 
@@ -136,12 +134,9 @@ namespace GrymPluginsLantania
             if (String.IsNullOrEmpty(Settings.Login) || Settings.Login == "<<login>>")
             {
                 MessageBox.Show("Для работы плагина нужно задать логин и пароль пользователя!");
-                Settings sdia = new Settings();
+                using Settings sdia = new Settings();
                 sdia.ShowDialog();
             }
-
-            pictureBox1.Image = System.Drawing.Image.FromStream(
-                new MemoryStream(Properties.Resources.network));
 
             // The connection object is created only once. Row types are set before any data is
             // loaded so rows come back as the derived classes; later casts to UserDevice2 and
@@ -211,6 +206,8 @@ namespace GrymPluginsLantania
                  CCarsLayer(CurrentUser.UserDevices));
             
             IMapGraphics pdd = (IMapGraphics)LantaniaPlugin.pHeadHandler.pMap;
+            pictureBox1.Image = System.Drawing.Image.FromStream(
+                new MemoryStream(Properties.Resources.network));
             // Разместить трекер на карте
             timer1.Start();
             carTree.Enabled = true;
@@ -394,7 +391,7 @@ namespace GrymPluginsLantania
 
         private void btnConfig_Click(object sender, EventArgs e)
         {
-            Settings sdia = new Settings();
+            using Settings sdia = new Settings();
             sdia.ShowDialog();
         }
 

@@ -70,7 +70,8 @@ namespace GrymPluginsLantania
 
         public void Terminate()
         {
-            pHeadHandler.Terminate();
+            // Initialize may fail before the handler is made.
+            if (pHeadHandler != null) pHeadHandler.Terminate();
             // Collects and finalizes right away so the released COM wrappers let go of host
             // objects before the plugin unloads.
             GC.Collect();
@@ -97,7 +98,7 @@ namespace GrymPluginsLantania
         /// </summary>
         public bool OptionDialog()
         {
-            Settings fset = new Settings();
+            using Settings fset = new Settings();
 
             if (fset.ShowDialog() == DialogResult.OK) return true;
             return false;

@@ -22,9 +22,9 @@ namespace GrymPluginsLantania
             IGrymObjectFactory2 fact = (IGrymObjectFactory2)LantaniaPlugin.pHeadHandler.pBaseView.Factory;
             igc = fact.CreateGrymControl(GrymControlType.GRYM_CONTROL_COMBOBOX);
             cb_events = (_IGrymControlComboBoxEvents_Event)igc;
-            // The loop calls ReleaseComObject until the count reaches zero, dropping every runtime
-            // reference to the factory. Only igc and cb_events are kept.
-            do { } while (Marshal.ReleaseComObject(fact) > 0);
+            // Releases the one reference the Factory getter gave; the wrapper is shared with
+            // pHeadHandler.pFactory, which stays usable. Only igc and cb_events are kept.
+            Marshal.ReleaseComObject(fact);
         }
         /// <summary>
         /// The finalizer fully releases both wrappers. cb_events is a cast of igc, so both may
@@ -266,12 +266,12 @@ namespace GrymPluginsLantania
 
             int ax, ay, aw, ah, ar;
             IntPtr handle = (IntPtr)pDevice.SafeDC;
-            System.Drawing.Graphics gr = Graphics.FromHdc(handle);
+            using System.Drawing.Graphics gr = Graphics.FromHdc(handle);
             gr.PageUnit = GraphicsUnit.Pixel;
 
             // начинаем рисовать прозрачный прямоугольник
-            Font m_font = new Font("Arial", 8);
-            StringFormat m_format = new StringFormat();
+            using Font m_font = new Font("Arial", 8);
+            using StringFormat m_format = new StringFormat();
             m_format.Trimming = StringTrimming.Character; // если текст длинее - обрезаем посимвольно
             float maxLength = 0;
 
@@ -309,7 +309,7 @@ namespace GrymPluginsLantania
             // and sh, so the box matches the stack. With 3 items and dh = 28: (3 - 1) * 28 + 33 =
             // 89 pixels.
             ah = (m_items - 1) * dh + sw;
-            System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
+            using System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             path.StartFigure();
             // The four arcs and lines trace a rounded rectangle with corner radius ar, clockwise
             // from the top-left corner.
@@ -368,10 +368,11 @@ namespace GrymPluginsLantania
         {
             if (message == myConst.WM_LBUTTONDOWN)
             {
-                // The high word of lParam is y and the low word is x, so this decodes a
-                // client-area mouse position. For lParam = 0x00500014, y = 80 and x = 20.
-                Int32 y = ((lParam) >> 16); Int32 x = ((lParam) % 65536);
-                if (x > sx && x < (sx + sw) && y > sy && y < (sy + sh))
+                // The high word of lParam is y and the low word is x, each signed, so this decodes
+                // a client-area mouse position. For lParam = 0x00500014, y = 80 and x = 20.
+                Int32 y = ((lParam) >> 16); Int32 x = (short)lParam;
+                // The click area is the drawn box, whose height follows the item count.
+                if (x > sx && x < (sx + sw) && y > sy && y < (sy + (m_items - 1) * dh + sw))
                 {
                     // Returning true tells the host that the click was inside the overlay.
                     return true;
@@ -379,7 +380,7 @@ namespace GrymPluginsLantania
             }
             if (message == myConst.WM_MOUSEMOVE)
             {
-                Int32 y = ((lParam) >> 16); Int32 x = ((lParam) % 65536);
+                Int32 y = ((lParam) >> 16); Int32 x = (short)lParam;
                 // The hover test uses the same height formula as Draw, so the hit area follows the
                 // drawn box rather than sh.
                 Int32 LENGTH = (m_items - 1) * dh + sw;
@@ -522,7 +523,9 @@ namespace GrymPluginsLantania
             do { } while (Marshal.ReleaseComObject(pLayers) > 0);
             do { } while (Marshal.ReleaseComObject(pMenu) > 0);
             do { } while (Marshal.ReleaseComObject(pPopupMenu) > 0);
-            do { } while (Marshal.ReleaseComObject(pMapCoordinateTransformationGeo) > 0);
+            // Null when the map's transformation is not geographic.
+            if (pMapCoordinateTransformationGeo != null)
+                do { } while (Marshal.ReleaseComObject(pMapCoordinateTransformationGeo) > 0);
             do { } while (Marshal.ReleaseComObject(pMap) > 0);
             do { } while (Marshal.ReleaseComObject(pFrame) > 0);
             do { } while (Marshal.ReleaseComObject(pFactory) > 0);

@@ -373,7 +373,8 @@ namespace GrymPluginsLantania
                     if (!((t.Dat1 > KD) && (t.Dat1 < ZD))) full_znam += distan;
                 }
             }
-            TimeSpan period = trak_list[trak_list.Count - 1].Dat1 - trak_list[0].Dat1;
+            // The list is sorted newest first.
+            TimeSpan period = trak_list[0].Dat1 - trak_list[trak_list.Count - 1].Dat1;
             // Пробег в км
             full_path /= 1000;
             // Общее время

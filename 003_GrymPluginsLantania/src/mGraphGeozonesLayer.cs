@@ -74,7 +74,7 @@ namespace GrymPluginsLantania
             IntPtr h = (IntPtr)pDevice.SafeDC;
             // Drawing goes straight onto the map device's DC. With PageUnit set to pixels,
             // coordinates from MapToDevice can be used 1:1.
-            Graphics graphics1 = Graphics.FromHdc(h);
+            using Graphics graphics1 = Graphics.FromHdc(h);
             graphics1.PageUnit = GraphicsUnit.Pixel;
 
             DrawGeozones(pDevice, graphics1);
@@ -183,10 +183,10 @@ namespace GrymPluginsLantania
         {
             if (message == myConst.WM_LBUTTONDOWN)
             {
-                // lParam packs x in the low word and y in the high word. For example, 0x00C80064
-                // gives x = 100, y = 200.
+                // lParam packs x in the low word and y in the high word, each signed. For example,
+                // 0x00C80064 gives x = 100, y = 200.
                 int y = lParam >> 16;
-                int x = lParam % 65536;
+                int x = (short)lParam;
 
                 if (this.pbeanHandler == null)
                 {
@@ -234,7 +234,7 @@ namespace GrymPluginsLantania
             else if (message == myConst.WM_LBUTTONDBLCLK)
             {
                 int y = lParam >> 16;
-                int x = lParam % 65536;
+                int x = (short)lParam;
 
                 // The reverse of the drawing chain: device pixel → map → geo.
                 IDevPoint dpt = pbeanHandler.pFactory.CreateDevPoint(x, y);

@@ -54,11 +54,11 @@ namespace GrymPluginsLantania
             IntPtr dc = (IntPtr)pDevice.SafeDC;
             // The Graphics wraps the map device's DC, so drawing goes straight onto the map
             // surface in pixel units.
-            Graphics vg = Graphics.FromHdc(dc);
+            using Graphics vg = Graphics.FromHdc(dc);
             vg.PageUnit = GraphicsUnit.Pixel;
 
-            // Нарисовать трек каждого видимого устройства
-            foreach (UserDevice2 ud in _pUserDeviceList.Where(ud001 => ud001.Visible))
+            // Нарисовать трек каждого видимого устройства, у которого есть точки
+            foreach (UserDevice2 ud in _pUserDeviceList.Where(ud001 => ud001.Visible && ((UserDevice2)ud001).GetLastPoint() != null))
             {
                 DrawTrack(pDevice, vg, ud);
             }
@@ -66,19 +66,18 @@ namespace GrymPluginsLantania
 
         private void DrawTrack(IMapDevice pDevice, Graphics pGraphics, UserDevice2 _pUserDeviceList)
         {
-            Pen penr = new Pen(Color.FromArgb(255, 200, 0, 0),3);
-            SolidBrush tmps = new SolidBrush(Color.FromArgb(255, 200, 0, 0));
-            SolidBrush tmpblue = new SolidBrush(Color.Blue);
-            SolidBrush tmpw = new SolidBrush(Color.Red);
-            SolidBrush tmpy = new SolidBrush(Color.Yellow);
+            using Pen penr = new Pen(Color.FromArgb(255, 200, 0, 0),3);
+            using SolidBrush tmps = new SolidBrush(Color.FromArgb(255, 200, 0, 0));
+            using SolidBrush tmpblue = new SolidBrush(Color.Blue);
+            using SolidBrush tmpw = new SolidBrush(Color.Red);
+            using SolidBrush tmpy = new SolidBrush(Color.Yellow);
 
             //Вспомагательная структура сводный прямоугольник, начиная с ScreenCoord (пиксели)
             IMapRect regRect = LantaniaPlugin.pHeadHandler.pMap.GetMapVisibleRect();
             
             // Пересчитывание координат треков относительно курсора
             _pUserDeviceList.CalcDevCoords(pDevice);
-            // Reads the first point before the loop, so a device reaching this call needs at least
-            // one track point.
+            // Reads the first point before the loop; Draw passes only devices with a track point.
             mPoint troop = (mPoint)_pUserDeviceList.traks[0];
 
             // The loop bound is _pUserDeviceList.Count, the count taken from the device object
@@ -145,10 +144,10 @@ namespace GrymPluginsLantania
         {
             if (message == myConst.WM_LBUTTONUP)
             {
-                // lParam holds the pixel position, with y in the high word and x in the low word.
-                // For 0x00C80064, x is 100 and y is 200.
+                // lParam holds the pixel position, with y in the high word and x in the low word,
+                // each signed. For 0x00C80064, x is 100 and y is 200.
                 int y = lParam >> 16;
-                int x = lParam % 65536;
+                int x = (short)lParam;
                 m_X = x;
                 m_Y = y;
                 // SelectTracker always returns -1, so the click is passed on (false) but the map
@@ -169,7 +168,7 @@ namespace GrymPluginsLantania
             {
                 // Mouse move only records the position and never consumes the message.
                 int y = lParam >> 16;
-                int x = lParam % 65536;
+                int x = (short)lParam;
                 m_X = x;
                 m_Y = y;
                 return false;
@@ -177,7 +176,7 @@ namespace GrymPluginsLantania
             else if (message == myConst.WM_LBUTTONDOWN)
             {
                 int y = lParam >> 16;
-                int x = lParam % 65536;
+                int x = (short)lParam;
                 m_X = x;
                 m_Y = y;
                 int res = SelectTracker();

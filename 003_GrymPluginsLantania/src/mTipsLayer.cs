@@ -51,7 +51,7 @@ namespace GrymPluginsLantania
         {
             IntPtr h = (IntPtr)pDevice.SafeDC;
             // Draws straight onto the map device's DC, in pixels.
-            Graphics graphics1 = Graphics.FromHdc(h);
+            using Graphics graphics1 = Graphics.FromHdc(h);
             graphics1.PageUnit = GraphicsUnit.Pixel;
             DrawTrackerTips(pDevice, graphics1);
 
@@ -63,12 +63,12 @@ namespace GrymPluginsLantania
         /// </summary>
         private void DrawPointMoveTips(System.Drawing.Graphics pGraphics, float _x, float _y, DateTime dt, decimal v)
         {
-            Font font1 = new Font("Arial", 8);
-            StringFormat stringFormat1 = new StringFormat();
+            using Font font1 = new Font("Arial", 8);
+            using StringFormat stringFormat1 = new StringFormat();
             stringFormat1.Trimming = StringTrimming.Character;
             stringFormat1.Alignment = StringAlignment.Center;
             stringFormat1.LineAlignment = StringAlignment.Center;
-            string text1 = "" + ":";
+            string text1 = dt.ToString("g") + ":";
             // "F" gives fixed-point with the culture's default decimal digits, e.g. 42.5 becomes
             // 42.50 where two digits are the default.
             string text2 = v.ToString("F") + " км/ч";
@@ -84,7 +84,7 @@ namespace GrymPluginsLantania
             {
                 size = size2;
             }
-            GraphicsPath graphicsPath1 = new GraphicsPath();
+            using GraphicsPath graphicsPath1 = new GraphicsPath();
             // Width is text plus 10. Height is two lines, a 2-pixel gap and 10 padding; a 60×13
             // line gives 70×38.
             float num1_ = size.Width + 10;
@@ -118,16 +118,16 @@ namespace GrymPluginsLantania
         /// </summary>
         private void DrawPointStopTips(System.Drawing.Graphics pGraphics, float _x, float _y, DateTime dt1, DateTime dt2)
         {
-            Font font1 = new Font("Arial", 8);
-            StringFormat stringFormat1 = new StringFormat();
+            using Font font1 = new Font("Arial", 8);
+            using StringFormat stringFormat1 = new StringFormat();
             stringFormat1.Trimming = StringTrimming.Character;
             stringFormat1.Alignment = StringAlignment.Near;
             stringFormat1.LineAlignment = StringAlignment.Center;
 
             TimeSpan dtDiff = dt2.Subtract(dt1);
-            string text1 = "Остановка: ";
-            string text2 = "c: ";
-            string text3 = "по: ";
+            string text1 = "Остановка: " + (int)dtDiff.TotalHours + dtDiff.ToString(@"\:mm\:ss");
+            string text2 = "c: " + dt1.ToString("g");
+            string text3 = "по: " + dt2.ToString("g");
             SizeF size1 = pGraphics.MeasureString(text1, font1);
             SizeF size2 = pGraphics.MeasureString(text2, font1);
             SizeF size3 = pGraphics.MeasureString(text3, font1);
@@ -140,7 +140,7 @@ namespace GrymPluginsLantania
             {
                 size = size3;
             }
-            GraphicsPath graphicsPath1 = new GraphicsPath();
+            using GraphicsPath graphicsPath1 = new GraphicsPath();
             int lineCount = 3;
             float num1_ = size.Width + 10;
             // Three lines plus two 2-pixel gaps plus 10 padding; h = 13 gives 39 + 4 + 10 = 53.
@@ -162,8 +162,8 @@ namespace GrymPluginsLantania
             // Text is inset 5 pixels. Line centres are h/2 + 5, 3h/2 + 7 and 5h/2 + 9, each line
             // one height plus 2 below the last.
             pGraphics.DrawString(text1, font1, m_brushstr, num1 + 5, num2 + (size.Height / 2f) + 5f, stringFormat1);
-            pGraphics.DrawString("c:", font1, m_brushstr, num1 + 5, num2 + (((size.Height * 3f) / 2f) + 7f), stringFormat1);
-            pGraphics.DrawString("по:", font1, m_brushstr, num1 + 5, num2 + (((size.Height * 5f) / 2f) + 9f), stringFormat1);
+            pGraphics.DrawString(text2, font1, m_brushstr, num1 + 5, num2 + (((size.Height * 3f) / 2f) + 7f), stringFormat1);
+            pGraphics.DrawString(text3, font1, m_brushstr, num1 + 5, num2 + (((size.Height * 5f) / 2f) + 9f), stringFormat1);
         }
 
         /// <summary>
@@ -172,8 +172,8 @@ namespace GrymPluginsLantania
         /// </summary>
         private void DrawRulerTips(System.Drawing.Graphics pGraphics, float _x, float _y, float dist)
         {
-            Font font1 = new Font("Arial", 8);
-            StringFormat stringFormat1 = new StringFormat();
+            using Font font1 = new Font("Arial", 8);
+            using StringFormat stringFormat1 = new StringFormat();
             stringFormat1.Trimming = StringTrimming.Character;
             stringFormat1.Alignment = StringAlignment.Near;
             stringFormat1.LineAlignment = StringAlignment.Center;
@@ -186,7 +186,7 @@ namespace GrymPluginsLantania
             {
                 size = size2;
             }
-            GraphicsPath graphicsPath1 = new GraphicsPath();
+            using GraphicsPath graphicsPath1 = new GraphicsPath();
             int lineCount = 2;
             float num1_ = size.Width + 10;
             float num2_ = (size.Height * lineCount) + ((lineCount - 1) * 2) + 10;

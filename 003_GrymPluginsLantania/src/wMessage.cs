@@ -187,6 +187,7 @@ namespace GrymPluginsLantania
             {
                 a_ListMessage[TabIndex].Clear();
                 ListItemTop = 0;
+                ListItemSelected = -1;
                 ButtonVal();
                 m_beanHandler.pMap.Invalidate(false);
             }
@@ -194,6 +195,11 @@ namespace GrymPluginsLantania
         public void ClearAt(int index)
         {
             a_ListMessage[index].Clear();
+            if (index == TabActive)
+            {
+                ListItemTop = 0;
+                ListItemSelected = -1;
+            }
             ButtonVal();
             m_beanHandler.pMap.Invalidate(false);
         }
@@ -203,7 +209,7 @@ namespace GrymPluginsLantania
                 return;
 
             IntPtr hdc = (IntPtr)pDevice.SafeDC;
-            Graphics g = Graphics.FromHdc(hdc);
+            using Graphics g = Graphics.FromHdc(hdc);
             g.PageUnit = GraphicsUnit.Pixel;
             RectangleF clipRect = g.VisibleClipBounds;
 
@@ -223,10 +229,10 @@ namespace GrymPluginsLantania
                 tR = wR;
                 a_ColumnWidth[0] = ListItemLeft2 - ListItemLeft1;
                 a_ColumnWidth[1] = ListItemLeft3 - ListItemLeft2;
-                a_ColumnWidth[2] = wX + wW - tabClient - ListItemLeft3;
+                a_ColumnWidth[2] = wW - tabClient - tabClientLeft - ListItemLeft3;
             }
            
-            GraphicsPath path = new GraphicsPath();
+            using GraphicsPath path = new GraphicsPath();
             { 
                 path.StartFigure();
                 path.AddLine(cX + cW, cY, cX + cW, cY + cH - cR * 2);
@@ -237,10 +243,10 @@ namespace GrymPluginsLantania
                 g.DrawPath(m_pen, path);
             }
 
-            Font fnt = new Font("Arial", 8);
-            StringFormat sf = new StringFormat();
+            using Font fnt = new Font("Arial", 8);
+            using StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
-            GraphicsPath pathTab = new GraphicsPath();
+            using GraphicsPath pathTab = new GraphicsPath();
             for (int i = 0; i < TabCount; i++)
             {
                 pathTab.Reset();
@@ -271,7 +277,7 @@ namespace GrymPluginsLantania
                         float sStart = sY + (float)(sL * tStart) / (float)a_ListMessage[TabActive].Count;
                         float sEnd = sY + 1 + (float)(sL * tEnd) / (float)a_ListMessage[TabActive].Count;
 
-                        GraphicsPath pathaspen = new GraphicsPath();
+                        using GraphicsPath pathaspen = new GraphicsPath();
                         pathaspen.StartFigure();
                         pathaspen.AddLine(cX + tabClient + 1 + sX, sStart, cX + tabClient + 5 + sX, sStart);
                         pathaspen.AddLine(cX + tabClient + 5 + sX, sEnd, cX + tabClient + 1 + sX, sEnd);
@@ -279,7 +285,7 @@ namespace GrymPluginsLantania
                         g.FillPath(m_brushaspen, pathaspen);
                     }
 
-                    GraphicsPath pathline = new GraphicsPath();
+                    using GraphicsPath pathline = new GraphicsPath();
                     pathline.StartFigure();
                     pathline.AddArc(cX + tabClient + sX, cY + tabClient, 5, 3, 180, 180);
                     pathline.AddArc(cX + tabClient + sX, cY + cH - tabClient - 3, 5, 3, 0, 180);
@@ -287,7 +293,7 @@ namespace GrymPluginsLantania
                     g.DrawPath(m_pen, pathline);
                 }
 
-                GraphicsPath pathbtn = new GraphicsPath();
+                using GraphicsPath pathbtn = new GraphicsPath();
 
                 for (int i = 0; i < 4; i++)
                 {
@@ -313,14 +319,14 @@ namespace GrymPluginsLantania
             }
 
             { 
-                StringFormat sformat = new StringFormat();
+                using StringFormat sformat = new StringFormat();
                 sformat.Trimming = StringTrimming.Character;
                 for (int i = 0; i < ListItemCountPrint; i++)
                 {
                     if (i + ListItemTop >= a_ListMessage[TabActive].Count)
                         break;
 
-                    GraphicsPath pathselectitem = new GraphicsPath();
+                    using GraphicsPath pathselectitem = new GraphicsPath();
                     if (ListItemSelected == i)
                     {
                         pathselectitem.StartFigure();
@@ -441,7 +447,7 @@ namespace GrymPluginsLantania
                 }
                 if (message == myConst.WM_LBUTTONDOWN)
                 {
-                    int x = lParam % 65536;
+                    int x = (short)lParam;
                     int y = lParam >> 16;
 
                     if (m_WindowFocused)
@@ -503,7 +509,7 @@ namespace GrymPluginsLantania
                 }
                 if (message == myConst.WM_MOUSEMOVE)
                 {
-                    int x = lParam % 65536;
+                    int x = (short)lParam;
                     int y = lParam >> 16;
 
                     m_WindowFocused = false;
@@ -518,6 +524,7 @@ namespace GrymPluginsLantania
                             ListItemSelected = (y - cY - tabClient) / ListItemHeight;
                             if (ListItemSelected + ListItemTop < a_ListMessage[TabActive].Count)
                             {
+                                ButtonSelected = -1;
                                 wMessageItem3 item = (wMessageItem3)a_ListMessage[TabActive][ListItemSelected];
                                 m_beanHandler.pMap.Invalidate(false);
                                 return true;
@@ -561,6 +568,9 @@ namespace GrymPluginsLantania
                 if (TabActive != index)
                 {
                     TabActive = index;
+                    ListItemTop = 0;
+                    ButtonVal();
+                    m_beanHandler.pMap.Invalidate(false);
                 }
         }
         public void SetTabCaption(int index, string caption)
